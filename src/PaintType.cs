@@ -1,6 +1,7 @@
 [System.Serializable]
 public enum PaintType
 {
+    PatternOrColour = 0,
     basic = 0,
     silver = 1,
     /// <summary>

@@ -6,7 +6,7 @@ using UnityEngine;
 /// effect once written back.
 /// </summary>
 [System.Serializable]
-public struct Achievements
+public struct Achievement
 {
     public string name;
     public int progress;

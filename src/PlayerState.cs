@@ -1,0 +1,9 @@
+/// <summary>
+/// A player's side in an infection round.
+/// </summary>
+public enum PlayerState
+{
+    Survivor,
+    Zombie,
+    HostZombie
+}

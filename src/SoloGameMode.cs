@@ -1,0 +1,13 @@
+/// <summary>
+/// The single-player modes.
+/// </summary>
+public enum SoloGameMode
+{
+    FreeRoam,
+    CoinMode,
+    PinballMode,
+    Bowling,
+    ShootingRange,
+    FlagMode,
+    StuntMode
+}

@@ -1,0 +1,7 @@
+public enum UpgradeType
+{
+    Acceleration,
+    Breakes,
+    Handeling,
+    Speed
+}

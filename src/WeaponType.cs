@@ -1,0 +1,5 @@
+public enum WeaponType
+{
+    PROJECTILE,
+    MINE
+}
