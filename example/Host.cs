@@ -30,12 +30,12 @@ public static class Host
             Frames(Math.Max(1, (int)Math.Round(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture) / FrameLength)));
             return;
         }
-        GameObject target = Scene.Find(words[0]);
-        if (target == null) { output.WriteLine("no object " + words[0]); return; }
+        string name = words[0] == "show" && words.Count > 1 ? words[1] : words[0];
+        GameObject target = Scene.Find(name);
+        if (target == null) { output.WriteLine("no object " + name); return; }
         if (words.Count == 1) return;
         if (words[1] == "show" || words[0] == "show")
         {
-            target = words[0] == "show" ? Scene.Find(words[1]) : target;
             foreach (UILabel label in target.GetComponentsInChildren<UILabel>())
                 if (!string.IsNullOrEmpty(label.text)) output.WriteLine(label.name + ": " + label.text);
             return;
