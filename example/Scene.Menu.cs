@@ -1,8 +1,27 @@
 // The menu hub's part of the scene (issue 4): "UI" (MainUIControler, analytics), "Landing" with "PlayerLevel",
 // "NotificationPannel" with its dialog "Notification", "Options", "InGameUI", "SoundManager",
-// "AchievementTriggerManager", "NotificationHandler".
+// "AchievementTriggerManager", "NotificationHandler", and "Device" (the outside world's side, see below).
 using System;
+using System.Collections.Generic;
 using UnityEngine;
+
+/// <summary>
+/// The host's stand-in for the outside world: "Device Push <message> <bonusCredits> <inFocus>" delivers a
+/// push from the push service (bonusCredits 0: none); "Device LoadLevel <n>" loads a level (1 is the menu).
+/// </summary>
+public class Device : MonoBehaviour
+{
+    public void Push(string message, int bonusCredits, bool inFocus)
+    {
+        OSNotification note = new OSNotification { isAppInFocus = inFocus };
+        note.payload.body = message;
+        note.payload.additionalData = new Dictionary<string, object>();
+        if (bonusCredits > 0) note.payload.additionalData["bonusCredits"] = bonusCredits;
+        OneSignal.Deliver(note);
+    }
+
+    public void LoadLevel(int level) { Application.LoadLevel(level); }
+}
 
 public static partial class Scene
 {
@@ -23,6 +42,8 @@ public static partial class Scene
 
     static partial void BuildMenu()
     {
+        Application.LoadLevel(1); // this scene is the menu, the game's level 1
+        Add<Device>("Device");
         GameObject ui = Add("UI");
         ui.AddComponent<MainUIControler>();
         ui.AddComponent<GoogleAnalyticsV3>();
