@@ -30,16 +30,16 @@ public static class Host
             Frames(Math.Max(1, (int)Math.Round(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture) / FrameLength)));
             return;
         }
-        GameObject target = Scene.Find(words[0]);
-        if (target == null) { output.WriteLine("no object " + words[0]); return; }
-        if (words.Count == 1) return;
-        if (words[1] == "show" || words[0] == "show")
+        bool show = words[0] == "show";
+        GameObject target = Scene.Find(words[show ? 1 : 0]);
+        if (target == null) { output.WriteLine("no object " + words[show ? 1 : 0]); return; }
+        if (show)
         {
-            target = words[0] == "show" ? Scene.Find(words[1]) : target;
             foreach (UILabel label in target.GetComponentsInChildren<UILabel>())
                 if (!string.IsNullOrEmpty(label.text)) output.WriteLine(label.name + ": " + label.text);
             return;
         }
+        if (words.Count < 2) return;
         string[] args = words.Skip(2).ToArray();
         foreach (Component c in target.GetComponents<Component>())
         {
