@@ -1,0 +1,2 @@
+// Stands in for the JSONObject library: the type only (it appears in a callback signature).
+public class JSONObject { }
