@@ -16,6 +16,7 @@ public abstract class SceneTest : IDisposable
     protected SceneTest(buildType build)
     {
         PlayerPrefs.Folder = saveFolder;
+        Unibiller.ResetForTest();
         Scene.Build(build);
         Host.Frames(1);
     }
