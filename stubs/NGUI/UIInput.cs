@@ -7,4 +7,5 @@ public class UISlider : MonoBehaviour
 	public float value { get { return v; } set { v = Mathf.Clamp01(value); } }
 }
 
-public class UIInput : MonoBehaviour { public string value = ""; }
+// value is a property, as in NGUI, so the host can type into the field ("NameInput set_value \"Name\"").
+public class UIInput : MonoBehaviour { public string value { get; set; } = ""; }
