@@ -154,6 +154,7 @@ public static partial class Scene
         Set(hub, "Shop", Part<ShopControler>("Shop"));
         Set(hub, "Stats", Part<Stats>("Stats"));
         Set(hub, "Options", Part<OptionsMenu>("Options"));
+        Set(hub, "Customise", Part<CustomiseMenuControler>("Customise"));
         Set(hub, "SinglePlayerUI", Part<SinglePlayerUI>("SinglePlayerUI"));
         Set(hub, "Results", Part<ResultsScreen>("Results"));
         Set(hub, "GameUI", Part<InGameUI>("InGameUI"));

@@ -11,6 +11,7 @@ public class MainUIControler : MonoBehaviour
     [SerializeField] private ShopControler Shop;
     [SerializeField] private Stats Stats;
     [SerializeField] private OptionsMenu Options;
+    [SerializeField] private CustomiseMenuControler Customise;
     [SerializeField] private SinglePlayerUI SinglePlayerUI;
     [SerializeField] private ResultsScreen Results;
     [SerializeField] private InGameUI GameUI;
@@ -36,6 +37,7 @@ public class MainUIControler : MonoBehaviour
         if (SinglePlayerUI && state != MenuState.Single) SinglePlayerUI.Close();
         if (Results && state != MenuState.SinglePlayerResults && state != MenuState.MultiplayerResults) Results.Close();
         if (Options && state != MenuState.Options) Options.Close();
+        if (Customise && state != MenuState.Customise) Customise.gameObject.SetActive(false);
         if (Shop && state != MenuState.Shop && Shop.gameObject.activeSelf) Shop.Close();
     }
 
