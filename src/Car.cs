@@ -6,12 +6,28 @@ using UnityEngine;
 [System.Serializable]
 public class Car
 {
+    [SerializeField] private string saveName;
+    [SerializeField] private int oldID;
+    [SerializeField] private Vehicles vehicleType;
+    [SerializeField] private TransactionType purchaseType;
+    [SerializeField] private ColourData defaultColour;
     public bool isCustomizable;
     public int price;
 
-    public string GetSaveName { get { throw new System.NotImplementedException(); } }
-    public int GetOldID { get { throw new System.NotImplementedException(); } }
-    public Vehicles GetVehicleType { get { throw new System.NotImplementedException(); } }
-    public TransactionType GetPurchaseType { get { throw new System.NotImplementedException(); } }
-    public ColourData GetDefaultColour { get { throw new System.NotImplementedException(); } }
+    public Car(string saveName, int oldID, Vehicles vehicleType, TransactionType purchaseType, int price, bool isCustomizable, ColourData defaultColour)
+    {
+        this.saveName = saveName;
+        this.oldID = oldID;
+        this.vehicleType = vehicleType;
+        this.purchaseType = purchaseType;
+        this.price = price;
+        this.isCustomizable = isCustomizable;
+        this.defaultColour = defaultColour;
+    }
+
+    public string GetSaveName { get { return saveName; } }
+    public int GetOldID { get { return oldID; } }
+    public Vehicles GetVehicleType { get { return vehicleType; } }
+    public TransactionType GetPurchaseType { get { return purchaseType; } }
+    public ColourData GetDefaultColour { get { return defaultColour; } }
 }

@@ -18,7 +18,28 @@ public class CarInfo
     public Owned[] paintBought;
     public int gamesPlayed;
 
-    public string CurrentColour { get { return currentColour; } set { throw new System.NotImplementedException(); } }
+    /// <summary>
+    /// A basic colour's name is kept as the custom colour (currentColour "Custom"); any other name
+    /// (a pattern) is kept as it is.
+    /// </summary>
+    public string CurrentColour
+    {
+        get { return currentColour; }
+        set
+        {
+            ColourData colour = System.Array.Find(ControlScript.Instance.carData.colours, c => c.name == value);
+            if (colour.name == null)
+            {
+                currentColour = value;
+                return;
+            }
+            currentColour = "Custom";
+            basicPaint = 1 << 24 | Mathf.RoundToInt(colour.colour.r * 255) << 16 | Mathf.RoundToInt(colour.colour.g * 255) << 8 | Mathf.RoundToInt(colour.colour.b * 255);
+        }
+    }
 
-    public Color GetColour() { throw new System.NotImplementedException(); }
+    public Color GetColour()
+    {
+        return new Color((basicPaint >> 16 & 255) / 255f, (basicPaint >> 8 & 255) / 255f, (basicPaint & 255) / 255f);
+    }
 }

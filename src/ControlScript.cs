@@ -17,14 +17,50 @@ public class ControlScript : MonoBehaviour
     public bool amazonVersion = false;
     public bool premiumVersion = false;
 
-    public bool unlockedPremiumVersion { get { throw new System.NotImplementedException(); } }
+    /// <summary>
+    /// True only when the store counts the unlock-premium item as bought.
+    /// </summary>
+    public bool unlockedPremiumVersion
+    {
+        get { return Unibiller.GetPurchaseCount(Unibiller.GetPurchasableItemById("com.fog.unlockpremium" + CurrencyManager.getVestionAppend())) != 0; }
+    }
 
     void Awake()
     {
         Instance = this;
+        graphicsLevel = PlayerPrefs.GetInt("GraphicsLevel", 2);
+        AudioListener.volume = PlayerPrefs.GetInt("Sound", 1);
     }
 
-    public int GraphicsToggle() { throw new System.NotImplementedException(); }
-    public int SoundToggle() { throw new System.NotImplementedException(); }
-    public void BacktoMenu(bool finished) { throw new System.NotImplementedException(); }
+    /// <summary>
+    /// Low, good, high, then low again; saved.
+    /// </summary>
+    public int GraphicsToggle()
+    {
+        graphicsLevel = (graphicsLevel + 1) % 3;
+        PlayerPrefs.SetInt("GraphicsLevel", graphicsLevel);
+        return graphicsLevel;
+    }
+
+    /// <summary>
+    /// Sound on (1) or off (0); saved.
+    /// </summary>
+    public int SoundToggle()
+    {
+        int sound = AudioListener.volume > 0f ? 0 : 1;
+        AudioListener.volume = sound;
+        PlayerPrefs.SetInt("Sound", sound);
+        return sound;
+    }
+
+    /// <summary>
+    /// Clears the finished game: the player's vehicle and the stunt flag; the menu music plays again.
+    /// </summary>
+    public void BacktoMenu(bool finished)
+    {
+        if (newVehicle != null) Destroy(newVehicle);
+        newVehicle = null;
+        isStunt = false;
+        SoundManager.PlayMusicLoop("MenuMusic");
+    }
 }
