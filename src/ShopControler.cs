@@ -193,7 +193,7 @@ public class ShopControler : MonoBehaviour
 		string[] NistSplit = s.Split(new char[3] { '/', ':', ' ' });
 		string[] LastLogSplit = SaveGameHandler.instance.GetLastLoginDate().Split(new char[3] { '/', ':', ' ' });
 
-		if(LastLogSplit[3] != NistSplit[3] && !(Int32.Parse(LastLogSplit[4]) >= Int32.Parse(NistSplit[4]) && Int32.Parse(LastLogSplit[3]) + 1 == Int32.Parse(NistSplit[3])))
+		if(LastLogSplit[3] != NistSplit[3] && !(Int32.Parse(LastLogSplit[4]) >= Int32.Parse(NistSplit[4]) && (Int32.Parse(LastLogSplit[3]) + 1) % 24 == Int32.Parse(NistSplit[3])))
 		{
 			SaveGameHandler.instance.SetLastLoginDate(s.ToString());
 			CurrencyManager.Instance.hourBonus(10);
