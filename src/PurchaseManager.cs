@@ -64,13 +64,13 @@ public class PurchaseManager : MonoBehaviour
         Car car = ControlScript.Instance.carData.GetCarFromName(info.name);
         notifications.OpenPaintPurchase(type, () =>
         {
-            string name = (type == PaintType.basic ? "Custom" : type.ToString()) + " Paint";
-            if (!Pay(getPaintPrice(type), name)) return;
+            string paint = type == PaintType.basic ? "Custom" : type == PaintType.silver ? "Silver" : "Gold";
+            if (!Pay(getPaintPrice(type), paint + " Paint")) return;
             if (type == PaintType.basic)
                 info.CurrentColour = car.GetDefaultColour.name;
             else
-                Own(info, type == PaintType.silver ? "Silver" : "Gold");
-            Bought(name);
+                Own(info, paint);
+            Bought(paint + " Paint");
         }, car);
     }
 
