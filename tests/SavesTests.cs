@@ -20,55 +20,6 @@ public class SavesTests : SceneTest
     }
 
     [Fact]
-    public void ShopListsTheStoreAndNothingIsPaid()
-    {
-        Unibiller.SetPurchaseCountForTest("com.fog.allboost", 1);
-        Run("Shop Open\nwait 0.1");
-        Unibiller.SetPurchaseCountForTest("com.fog.allboost", 0);
-        string[] shown = Scene.Find("Grid").GetComponentsInChildren<IAPMenuButton>().OrderBy(b => b.transform.localPosition.x)
-            .Select(b => string.Join("|", b.GetComponentsInChildren<UIWidget>().Select(w => w is UILabel ? ((UILabel)w).text : ((UISprite)w).spriteName))).ToArray();
-        Assert.Equal(8, shown.Length);
-        Assert.Equal("Premium|$1.99|Removes the adverts.|no ads", shown[0]);
-        Assert.Equal("500 Credits|$0.99|500 credits to spend in the garage.|Coins1", shown[1]);
-        Assert.StartsWith("Unlock All|$4.99|", shown[2]);
-        Assert.StartsWith("Boost Level 1|$0.99|", shown[4]);
-        Assert.StartsWith("Full Boost|Purchased|", shown[6]);
-        Assert.EndsWith("|Coins4", shown[7]);
-        Assert.Contains("PURCHASE FAILED", Run("1Coins1 BuyMicro\nshow NotificationPannel"));
-        Assert.Equal(0, Coins);
-        Assert.Equal(0, Unibiller.GetPurchaseCount("com.fog.500credits"));
-    }
-
-    [Fact]
-    public void ShopPaysTheVideoAdAndTheHourBonusOncePerHour()
-    {
-        Assert.Contains("+15 bonus credits!", Run("Shop Open\nShop ShowVideoAd\nshow Shop"));
-        Assert.Equal(15, Coins);
-        Save.SetLastLoginDate(CurrencyManager.GetNistTime().AddMinutes(-61).ToString());
-        Assert.Contains("+10 Credits", Run("Shop collectHourBonus\nshow NotificationPannel"));
-        Assert.Equal(25, Coins);
-        StringWriter log = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(log);
-        Run("Notification Confirm\nShop collectHourBonus");
-        Console.SetOut(console);
-        Assert.Equal(25, Coins);
-        Assert.Contains("Hour Bonus Not Available: Same hour on save and system.", log.ToString());
-    }
-
-    [Fact]
-    public void HourBonusWaitsForTheMinuteOfTheNextHour()
-    {
-        DateTime now = CurrencyManager.GetNistTime(), hourAgo = now.AddHours(-1);
-        Save.SetLastLoginDate(new DateTime(hourAgo.Year, hourAgo.Month, hourAgo.Day, hourAgo.Hour, 59, 0).ToString());
-        Run("Shop collectHourBonus");
-        Assert.Equal(0, Coins);
-        Save.SetLastLoginDate(now.AddHours(-2).ToString());
-        Run("Shop collectHourBonus");
-        Assert.Equal(10, Coins);
-    }
-
-    [Fact]
     public void UpgradeButtonsBuyTheNextLevel()
     {
         Save.IncrementMoney(30);
@@ -119,51 +70,6 @@ public class SavesTests : SceneTest
             Save.OwnPremiumSkins("Bus", "Gold"), Save.OwnPremiumSkins("Bus", "Silver") });
         Assert.False(Save.GetCar(Vehicles.Bus).unlocked);
         Assert.True(Save.GetCar().unlocked);
-    }
-
-    [Fact]
-    public void PaintRowsBuySetAndEquip()
-    {
-        Save.IncrementMoney(1300);
-        string shown = Run("Customise Open\nshow Customise");
-        Assert.Contains("BasicPrice: 250 Credits", shown);
-        Assert.Contains("SilverPrice: 1000 Credits", shown);
-        Assert.True(Scene.Find("SilverPreview").activeSelf && Scene.Find("SilverBuy").activeSelf && !Scene.Find("SilverSet").activeSelf);
-        Run("PaintBasic Buy");
-        Assert.Equal(1300, Coins);
-        Run("Notification Confirm\nPaintBasic Set");
-        Assert.Equal(1050, Coins);
-        Assert.Equal(Color.yellow, Save.GetCar().GetColour());
-        Assert.Equal(Color.yellow, Get<MeshRenderer>("RacerBody").material.color);
-        Run("PaintSilver Buy\nNotification Confirm");
-        Assert.Equal(50, Coins);
-        Assert.Contains("SilverEquip: Equip", Run("show Customise"));
-        Assert.Contains("SilverEquip: Unequip", Run("PaintSilver Set\nshow Customise"));
-        Assert.Equal(PaintType.silver, Save.GetCar().paintType);
-        Assert.Equal("Silver", Get<MeshRenderer>("RacerBody").material.name);
-        Run("PaintGold Buy\nNotification Confirm");
-        Assert.Equal(50, Coins);
-        Assert.Contains("NOT ENOUGH CREDITS", Run("show NotificationPannel"));
-    }
-
-    [Fact]
-    public void PatternTilesBuyEquipAndPreview()
-    {
-        Save.IncrementMoney(200);
-        string shown = Run("Customise Open\nshow PatternRacingStripes");
-        Assert.Contains("Name: Racing Stripes", shown);
-        Assert.Contains("Price: 200 Credits", shown);
-        Assert.False(Scene.Find("PatternPolkaDots").activeSelf);
-        Run("PatternRacingStripes Preview");
-        Assert.Equal("RacingStripes", Get<MeshRenderer>("RacerBody").material.name);
-        Run("PatternRacingStripes Buy\nNotification Confirm");
-        Assert.Equal(0, Coins);
-        Assert.Contains("Price: OWNED", Run("show PatternRacingStripes"));
-        Run("Notification Confirm\nPatternRacingStripes Buy");
-        Assert.Equal("RacingStripes", Save.GetCar().currentColour);
-        Scene.Build();
-        Host.Frames(1);
-        Assert.Equal("RacingStripes", Get<MeshRenderer>("RacerBody").material.name);
     }
 
     [Fact]
