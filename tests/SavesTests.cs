@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class SavesTests : SceneTest
+{
+    static SaveGameHandler Save { get { return SaveGameHandler.instance; } }
+    static int Coins { get { return Save.GetScore("Coins"); } }
+
+    [Fact]
+    public void StatsShowSavedScoresAndMostPlayedCar()
+    {
+        Save.SetScore("CoinBest", 12, true, false);
+        Save.GetCar(Vehicles.Bus).gamesPlayed = 3;
+        string shown = Run("Stats SetUp\nshow Stats");
+        Assert.Contains("faveLabel: Bus", shown);
+        Assert.Contains("CoinBest: Best Star Score:12", shown);
+    }
+
+    [Fact]
+    public void UpgradeButtonsBuyTheNextLevel()
+    {
+        Save.IncrementMoney(30);
+        Get<UpgradeButtons>("UpgradeAcceleration").SetUp(Save.GetCar());
+        Assert.Contains("AccelerationPrice: 25 cr", Run("show UpgradeAcceleration"));
+        Assert.True(Get<UIButton>("Acceleration1").enabled && !Get<UIButton>("Acceleration2").enabled);
+        Assert.Contains("AccelerationPrice: 100 cr", Run("UpgradeAcceleration BuyUpgrade\nshow UpgradeAcceleration"));
+        Assert.True(Get<UIButton>("Acceleration2").enabled && !Get<UIButton>("Acceleration1").enabled);
+        Assert.Equal(2, Save.GetCar().acceleration);
+        Assert.Contains("AccelerationPrice: not enough credits", Run("UpgradeAcceleration BuyUpgrade\nshow UpgradeAcceleration"));
+        Assert.Contains("AccelerationPrice: 100 cr", Run("wait 2.1\nshow UpgradeAcceleration"));
+        Assert.Equal(5, Coins);
+        Assert.Equal(2, Save.GetCar().acceleration);
+    }
+
+    [Fact]
+    public void UpgradePricesRiseUntilTheLevelIsMaxed()
+    {
+        Save.IncrementMoney(3000);
+        for (int level = 1; level <= 5; level++) Assert.Equal(level, PurchaseManager.Instance.PurchaseUpgrade(UpgradeType.Speed));
+        Assert.Equal(3000 - 25 - 100 - 250 - 500 - 1250, Coins);
+        Assert.Equal(5, PurchaseManager.Instance.PurchaseUpgrade(UpgradeType.Speed));
+        Assert.Equal(875, Coins);
+        Get<UpgradeButtons>("UpgradeSpeed").SetUp(Save.GetCar());
+        Assert.Contains("SpeedPrice: MAXED", Run("show UpgradeSpeed"));
+    }
+
+    [Fact]
+    public void ScoresKeepTheHighestOrAddUpAndTheSaveSurvivesARestart()
+    {
+        Save.SetScore("FlagBest", 7, true, false);
+        Save.SetScore("FlagBest", 5, true, false);
+        Save.SetScore("FlagWins", 2, false, true);
+        Save.SetScore("FlagWins", 3, false, true);
+        Save.SetScore("Last", 9, false, false);
+        Save.SetScore("Last", 4, false, false);
+        CarInfo bus = Save.GetCar(Vehicles.Bus);
+        bus.brakes = 3;
+        bus.paintType = PaintType.gold;
+        bus.CurrentColour = "Cyan";
+        bus.paintBought[1].bought = true;
+        Save.SaveLocal(false);
+        Scene.Build();
+        Host.Frames(1);
+        Assert.Equal(new[] { 7, 5, 4 }, new[] { "FlagBest", "FlagWins", "Last" }.Select(Save.GetScore));
+        bus = Save.GetCar("Bus");
+        Assert.Equal(new object[] { 3, PaintType.gold, "Custom", Color.cyan, true, false }, new object[] { bus.brakes, bus.paintType, bus.currentColour, bus.GetColour(),
+            Save.OwnPremiumSkins("Bus", "Gold"), Save.OwnPremiumSkins("Bus", "Silver") });
+        Assert.False(Save.GetCar(Vehicles.Bus).unlocked);
+        Assert.True(Save.GetCar().unlocked);
+    }
+
+    [Fact]
+    public void CarModelsShowTheirSavedPaintAndTheMenuCarCyclesColours()
+    {
+        CarInfo bus = Save.GetCar(Vehicles.Bus);
+        bus.unlocked = true;
+        bus.CurrentColour = "PolkaDots";
+        MeshRenderer body = Get<MeshRenderer>("BusBody");
+        Run("IconBus setCar");
+        Assert.Equal("PolkaDots", body.material.name);
+        bus.CurrentColour = "Blue";
+        Run("IconBus setCar");
+        Assert.Equal(Color.blue, body.material.color);
+        bus.paintType = PaintType.gold;
+        Run("IconBus setCar");
+        Assert.Equal("Gold", body.material.name);
+        Run("MenuCar MoveToNextColour\nwait 1.1");
+        Assert.Equal(Color.yellow, Get<MeshRenderer>("MenuCarBody").material.color);
+    }
+}
