@@ -7,7 +7,8 @@ using UnityEngine;
 
 /// <summary>
 /// The host's stand-in for the outside world: "Device Push <message> <bonusCredits> <inFocus>" delivers a
-/// push from the push service (bonusCredits 0: none); "Device LoadLevel <n>" loads a level (1 is the menu).
+/// push from the push service (bonusCredits 0: none); "Device LoadLevel <n>" loads a level (1 is the menu);
+/// "Device Tag <name>" and "Device Posted" print what the push service was told (a tag, the notices posted).
 /// </summary>
 public class Device : MonoBehaviour
 {
@@ -21,6 +22,8 @@ public class Device : MonoBehaviour
     }
 
     public void LoadLevel(int level) { Application.LoadLevel(level); }
+    public string Tag(string name) { string value; return OneSignal.Tags.TryGetValue(name, out value) ? value : "(no tag)"; }
+    public int Posted() { return OneSignal.PostedNotifications.Count; }
 }
 
 public static partial class Scene
