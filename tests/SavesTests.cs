@@ -20,6 +20,44 @@ public class SavesTests : SceneTest
     }
 
     [Fact]
+    public void ShopListsTheStoreAndNothingIsPaid()
+    {
+        Unibiller.SetPurchaseCountForTest("com.fog.allboost", 1);
+        Run("Shop Open\nwait 0.1");
+        Unibiller.SetPurchaseCountForTest("com.fog.allboost", 0);
+        string[] shown = Scene.Find("Grid").GetComponentsInChildren<IAPMenuButton>().OrderBy(b => b.transform.localPosition.x)
+            .Select(b => string.Join("|", b.GetComponentsInChildren<UIWidget>().Select(w => w is UILabel ? ((UILabel)w).text : ((UISprite)w).spriteName))).ToArray();
+        Assert.Equal(8, shown.Length);
+        Assert.Equal("Premium|$1.99|Removes the adverts.|no ads", shown[0]);
+        Assert.Equal("500 Credits|$0.99|500 credits to spend in the garage.|Coins1", shown[1]);
+        Assert.StartsWith("Unlock All|$4.99|", shown[2]);
+        Assert.StartsWith("Boost Level 1|$0.99|", shown[4]);
+        Assert.StartsWith("Full Boost|Purchased|", shown[6]);
+        Assert.EndsWith("|Coins4", shown[7]);
+        Assert.Contains("PURCHASE FAILED", Run("1Coins1 BuyMicro\nshow NotificationPannel"));
+        Assert.Equal(0, Coins);
+        Assert.Equal(0, Unibiller.GetPurchaseCount("com.fog.500credits"));
+    }
+
+    [Fact]
+    public void HourBonusPaysOnceAnHourAndSaysWhyNot()
+    {
+        DateTime now = CurrencyManager.GetNistTime(), hourAgo = now.AddHours(-1);
+        Save.SetLastLoginDate(now.AddMinutes(-61).ToString());
+        Assert.Contains("+10 Credits", Run("Shop collectHourBonus\nshow NotificationPannel"));
+        Assert.Equal(10, Coins);
+        StringWriter log = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(log);
+        Run("Notification Confirm\nShop collectHourBonus");
+        Console.SetOut(console);
+        Assert.Contains("Hour Bonus Not Available: Same hour on save and system.", log.ToString());
+        Save.SetLastLoginDate(new DateTime(hourAgo.Year, hourAgo.Month, hourAgo.Day, hourAgo.Hour, 59, 0).ToString());
+        Run("Shop collectHourBonus");
+        Assert.Equal(10, Coins);
+    }
+
+    [Fact]
     public void UpgradeButtonsBuyTheNextLevel()
     {
         Save.IncrementMoney(30);
