@@ -188,13 +188,13 @@ public class GameUIControlScript : MonoBehaviour {
             AccelratorButton.color = Color.white;
             BoostButton.color = Color.white;
            
-            // Boost is always turned off on release. The gas pedal is released only while the
-            // double-tap flag is still set, and the flag then clears 0.1 s later.
+            // Boost and the gas pedal are always turned off on release. While the double-tap flag
+            // is still set, it clears 0.1 s later.
             CurrentCar.BoostOff();
+            CurrentCar.GasPedalOff();
             if (doubleTapBoost)
             {
                 Invoke("RestetDouble", 0.1f);
-                CurrentCar.GasPedalOff();
                 
             }
         }
