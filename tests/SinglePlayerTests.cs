@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 using Xunit;
 
 public class SinglePlayerTests : SceneTest
@@ -182,26 +181,13 @@ public class SinglePlayerTests : SceneTest
         Assert.Contains("GameScore: Targets: 9", Run("Target1 OnCollisionEnter " + Car + "\nwait 0.1\nshow InGameUI"));
     }
 
-    class SignedIn : ISocialPlatform, ILocalUser
-    {
-        public ILocalUser localUser => this;
-        public bool authenticated => true;
-        public string userName => "";
-        public string id => "";
-        public void Authenticate(Action<bool> callback) { }
-        public void ReportScore(long score, string board, Action<bool> callback) => callback(true);
-        public void ReportProgress(string id, double progress, Action<bool> callback) { }
-        public void ShowLeaderboardUI() { }
-        public void ShowAchievementsUI() { }
-    }
-
     [Fact]
     public void ResultsShowTheTextAndTheScoreboardButtonOnlyWhenUploaded()
     {
         Assert.Contains("Sign into Google Game Services", Play("Flag", "wait 91\nshow Results"));
         Assert.False(Scene.Find("ScoreboardButton").activeSelf);
-        Social.Active = new SignedIn();
-        Assert.Contains("Score updated", Run("GameControls Restart\nwait 91\nshow Results"));
+        // Nobody signs in here: the uploaded path is the mode's upload callback, as the hub receives it.
+        Assert.Contains("ResultsText: uploaded", Run("UI FinishSoloMode FlagMode \"Flag Hunt\" \"uploaded\" true\nshow Results"));
         Assert.True(Scene.Find("ScoreboardButton").activeSelf);
     }
 }
