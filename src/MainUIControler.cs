@@ -33,6 +33,7 @@ public class MainUIControler : MonoBehaviour
     {
         State = state;
         if (Landing) Landing.SetActive(state == MenuState.Landing);
+        if (Lobby) Lobby.SetActive(state == MenuState.Lobby);
         if (GameUI) GameUI.gameObject.SetActive(state == MenuState.SinglePlayerIngame || state == MenuState.MultiplayerIngame);
         if (SinglePlayerUI && state != MenuState.Single) SinglePlayerUI.Close();
         if (Results && state != MenuState.SinglePlayerResults && state != MenuState.MultiplayerResults) Results.Close();
@@ -42,7 +43,48 @@ public class MainUIControler : MonoBehaviour
     }
 
     public void GoToLanding() { ChangeState(MenuState.Landing); }
-    public void GoToLobby() { throw new System.NotImplementedException(); }
+
+    [SerializeField] private GameObject Lobby;
+    [SerializeField] private UIGrid LobbyGrid;
+    [SerializeField] private UIScrollView LobbyView;
+    [SerializeField] private ServerButtonScript ServerButtonPrefab;
+
+    /// <summary>
+    /// The server list: Host, one entry per open room and Back, named in list order ("Server00"...) so
+    /// the grid keeps that order; offline a single NOT CONNECTED entry.
+    /// </summary>
+    public void GoToLobby()
+    {
+        ChangeState(MenuState.Lobby);
+        foreach (ServerButtonScript old in LobbyGrid.GetComponentsInChildren<ServerButtonScript>(true)) Destroy(old.gameObject);
+        if (!PhotonNetwork.connected)
+        {
+            ServerButton(0).Disconected();
+        }
+        else
+        {
+            RoomInfo[] rooms = PhotonNetwork.GetRoomList();
+            ServerButton(0).Host();
+            for (int i = 0; i < rooms.Length; i++) ServerButton(i + 1).ButtonSetUp(rooms[i], LobbyView);
+            ServerButton(rooms.Length + 1).Back();
+        }
+        LobbyGrid.Reposition();
+        LobbyView.ResetPosition();
+    }
+
+    private ServerButtonScript ServerButton(int index)
+    {
+        ServerButtonScript button = Instantiate(ServerButtonPrefab) as ServerButtonScript;
+        button.name = "Server" + index.ToString("00");
+        button.transform.parent = LobbyGrid.transform;
+        button.transform.localScale = new Vector3(1, 1, 1);
+        return button;
+    }
+
+    /// <summary>
+    /// A joined room leaves the lobby for the round.
+    /// </summary>
+    void OnJoinedRoom() { ChangeState(MenuState.MultiplayerIngame); }
 
     public void GoToSinglePlayer()
     {

@@ -5,5 +5,18 @@ using UnityEngine;
 /// </summary>
 public class MapList : MonoBehaviour
 {
-    public string getNextMapName() { throw new System.NotImplementedException(); }
+    [SerializeField]
+    private MapSelection[] maps;
+
+    private int current;
+
+    /// <summary>
+    /// Moves the rotation on to the next round's map and gives its name spaced at capitals, e.g.
+    /// "Green Hill Park"; after the last map the first comes again.
+    /// </summary>
+    public string getNextMapName()
+    {
+        current = (current + 1) % maps.Length;
+        return CustomPatternUI.SplitAtCaptial(maps[current].ToString());
+    }
 }

@@ -13,4 +13,15 @@ public class PhotonController : MonoBehaviour
     {
         Instance = this;
     }
+
+    /// <summary>
+    /// Going to the background drops the connection, unless it is an advert that paused the app.
+    /// </summary>
+    void OnApplicationPause(bool paused)
+    {
+        if (paused && !ShowingAdvert)
+        {
+            PhotonNetwork.Disconnect();
+        }
+    }
 }

@@ -5,5 +5,16 @@ using UnityEngine;
 /// </summary>
 public class RaceBattleMode : BaseMode
 {
-    public void Fire() { throw new System.NotImplementedException(); }
+    [SerializeField]
+    private GameObject projectile;
+    [SerializeField]
+    private float shotSpeed = 60f;
+
+    /// <summary>
+    /// A projectile shot ahead of the car.
+    /// </summary>
+    public void Fire()
+    {
+        Launch(projectile, 3f, shotSpeed);
+    }
 }

@@ -26,6 +26,12 @@ public static class PhotonNetwork
 		rooms.Clear(); connected = insideLobby = offlineMode = false; room = null; player = new PhotonPlayer();
 	}
 
+	/// <summary>Host only: a room that other players opened and play in (only their number is known here).</summary>
+	public static void OpenRoomOfOthers(string roomName, int players, RoomOptions roomOptions)
+	{
+		rooms.Add(new Room(roomName, roomOptions) { playerCount = players, lastActorId = players });
+	}
+
 	public static bool ConnectUsingSettings(string gameVersion)
 	{
 		if (connected) { Debug.LogWarning("ConnectUsingSettings() failed: already connected."); return false; }
