@@ -108,6 +108,7 @@ public class ResultsScreen : MonoBehaviour
 		MultiPlayer.PlaceLabel.text = "Position:";
 		MultiPlayer.BaseCoinLabel.text = "Coins Won:";
 		MultiPlayer.BonusCoinLabel.text = "Bonus Coins:";
+		MultiPlayer.BaseCoinValueLabel.text = string.Empty;
 		MultiPlayer.BonusCoinValueLabel.text = string.Empty;
 		MultiPlayer.CountdownValueLabel.text = string.Empty;
 		MultiPlayer.EqupedVehicle.Clear();
