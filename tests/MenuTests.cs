@@ -100,18 +100,15 @@ public class MenuTests : SceneTest
     [Fact]
     public void TheBusKeptAbove50QueuesItsAchievementAndDroppingUnderFailsTheRun()
     {
-        AchievementTriggerManager trigger = AchievementTriggerManager.Instance;
-        trigger.CurrentVehicle = Vehicles.Bus;
-        trigger.BusTimerActive = true;
-        Run("wait 20");
-        trigger.BusTimerFailed = true;
-        Run("wait 0.1");
-        Assert.False(trigger.BusTimerActive);
-        trigger.BusTimerActive = true;
-        Run("wait 20");
+        PlayerPrefs.SetInt("EquippedVehicle", 3); // a save with the bus (id 3) equipped
+        Scene.Build();
+        Host.Frames(1);
+        Run("SinglePlayerUI Open\nSinglePlayerUI ShowFreeMode FreeModeButton\nSinglePlayerUI StartFreeRoamAirport\nwait 0.5\n" +
+            "GameControls AccelratorDown\nwait 20\nGameControls AccelratorUp\nwait 3");
+        Assert.False(AchievementTriggerManager.Instance.BusTimerActive);
+        Run("GameControls AccelratorDown\nwait 30");
         Assert.DoesNotContain("bomb_on_the_bus", Dialog());
-        Run("wait 10.1");
-        Assert.Contains(GoogleConstSave.achievement_bomb_on_the_bus, Dialog());
+        Assert.Contains(GoogleConstSave.achievement_bomb_on_the_bus, Run("wait 3\nshow NotificationPannel"));
     }
 
     [Fact]
