@@ -40,6 +40,17 @@ public class MenuTests : SceneTest
         Pannel.OpenConformation("Again?", () => bought++);
         Run("Notification Cancel");
         Assert.Equal(1, bought);
+        Car bus = ControlScript.Instance.carData.GetCarFromID(3);
+        string got = "";
+        Pannel.OpenBuyVehicle(bus, MainUIControler.Instance.getIcon(Vehicles.Bus), c => got += c.GetSaveName);
+        Assert.Contains("BUY BUS", Dialog());
+        Run("Notification Confirm");
+        Pannel.OpenBuyPattern(ControlScript.Instance.carData.GetPatternbyName("Flames"), p => got += p.name);
+        Run("Notification Confirm");
+        Pannel.OpenPaintPurchase(PaintType.gold, () => got += "Gold", bus);
+        Assert.Contains("BUY GOLD PAINT", Dialog());
+        Run("Notification Confirm");
+        Assert.Equal("BusFlamesGold", got);
     }
 
     [Fact]
