@@ -40,6 +40,17 @@ public class MenuTests : SceneTest
         Pannel.OpenConformation("Again?", () => bought++);
         Run("Notification Cancel");
         Assert.Equal(1, bought);
+        Car bus = ControlScript.Instance.carData.GetCarFromID(3);
+        string got = "";
+        Pannel.OpenBuyVehicle(bus, MainUIControler.Instance.getIcon(Vehicles.Bus), c => got += c.GetSaveName);
+        Assert.Contains("BUY BUS", Dialog());
+        Run("Notification Confirm");
+        Pannel.OpenBuyPattern(ControlScript.Instance.carData.GetPatternbyName("Flames"), p => got += p.name);
+        Run("Notification Confirm");
+        Pannel.OpenPaintPurchase(PaintType.gold, () => got += "Gold", bus);
+        Assert.Contains("BUY GOLD PAINT", Dialog());
+        Run("Notification Confirm");
+        Assert.Equal("BusFlamesGold", got);
     }
 
     [Fact]
@@ -100,18 +111,15 @@ public class MenuTests : SceneTest
     [Fact]
     public void TheBusKeptAbove50QueuesItsAchievementAndDroppingUnderFailsTheRun()
     {
-        AchievementTriggerManager trigger = AchievementTriggerManager.Instance;
-        trigger.CurrentVehicle = Vehicles.Bus;
-        trigger.BusTimerActive = true;
-        Run("wait 20");
-        trigger.BusTimerFailed = true;
-        Run("wait 0.1");
-        Assert.False(trigger.BusTimerActive);
-        trigger.BusTimerActive = true;
-        Run("wait 20");
+        PlayerPrefs.SetInt("EquippedVehicle", 3); // a save with the bus (id 3) equipped
+        Scene.Build();
+        Host.Frames(1);
+        Run("SinglePlayerUI Open\nSinglePlayerUI ShowFreeMode FreeModeButton\nSinglePlayerUI StartFreeRoamAirport\nwait 0.5\n" +
+            "GameControls AccelratorDown\nwait 20\nGameControls AccelratorUp\nwait 3");
+        Assert.False(AchievementTriggerManager.Instance.BusTimerActive);
+        Run("GameControls AccelratorDown\nwait 30");
         Assert.DoesNotContain("bomb_on_the_bus", Dialog());
-        Run("wait 10.1");
-        Assert.Contains(GoogleConstSave.achievement_bomb_on_the_bus, Dialog());
+        Assert.Contains(GoogleConstSave.achievement_bomb_on_the_bus, Run("wait 3\nshow NotificationPannel"));
     }
 
     [Fact]
