@@ -9,30 +9,6 @@ public struct Vector2
 	public float x, y;
 	public Vector2(float x, float y) { this.x = x; this.y = y; }
 	public static Vector2 zero => new Vector2(0, 0);
-	public static Vector2 one => new Vector2(1, 1);
-	public static Vector2 up => new Vector2(0, 1);
-	public static Vector2 down => new Vector2(0, -1);
-	public static Vector2 right => new Vector2(1, 0);
-	public static Vector2 left => new Vector2(-1, 0);
-	public float sqrMagnitude => x * x + y * y;
-	public float magnitude => (float)Math.Sqrt(sqrMagnitude);
-	public Vector2 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-	public static float Distance(Vector2 a, Vector2 b) => (a - b).magnitude;
-	public static float Dot(Vector2 a, Vector2 b) => a.x * b.x + a.y * b.y;
-	public static Vector2 Lerp(Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
-	public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
-	public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
-	public static Vector2 operator -(Vector2 a) => new Vector2(-a.x, -a.y);
-	public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
-	public static Vector2 operator *(float d, Vector2 a) => a * d;
-	public static Vector2 operator /(Vector2 a, float d) => new Vector2(a.x / d, a.y / d);
-	public static bool operator ==(Vector2 a, Vector2 b) => (a - b).sqrMagnitude < 9.99999944E-11f;
-	public static bool operator !=(Vector2 a, Vector2 b) => !(a == b);
-	public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
-	public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-	public override bool Equals(object o) => o is Vector2 v && x.Equals(v.x) && y.Equals(v.y);
-	public override int GetHashCode() => HashCode.Combine(x, y);
-	public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y);
 }
 
 public struct Vector3
@@ -45,23 +21,13 @@ public struct Vector3
 	public static Vector3 up => new Vector3(0, 1, 0);
 	public static Vector3 down => new Vector3(0, -1, 0);
 	public static Vector3 forward => new Vector3(0, 0, 1);
-	public static Vector3 back => new Vector3(0, 0, -1);
 	public static Vector3 right => new Vector3(1, 0, 0);
-	public static Vector3 left => new Vector3(-1, 0, 0);
 	public float sqrMagnitude => x * x + y * y + z * z;
 	public float magnitude => (float)Math.Sqrt(sqrMagnitude);
 	public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-	public void Normalize() => this = normalized;
-	public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
 	public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
 	public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
-	public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
 	public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
-	public static Vector3 MoveTowards(Vector3 cur, Vector3 target, float maxDelta)
-	{
-		Vector3 d = target - cur; float m = d.magnitude;
-		return m <= maxDelta || m == 0 ? target : cur + d / m * maxDelta;
-	}
 	public static float Angle(Vector3 a, Vector3 b)
 	{
 		float d = (float)Math.Sqrt(a.sqrMagnitude * b.sqrMagnitude);
@@ -70,7 +36,6 @@ public struct Vector3
 	public static Vector3 ClampMagnitude(Vector3 v, float max) => v.sqrMagnitude > max * max ? v.normalized * max : v;
 	public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 	public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-	public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
 	public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 	public static Vector3 operator *(float d, Vector3 a) => a * d;
 	public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
@@ -109,7 +74,6 @@ public struct Quaternion
 			else { ey = (float)Math.Atan2(-2 * (x * z - w * y), 1 - 2 * (y * y + z * z)); ez = 0; }
 			return new Vector3(Norm(ex * Mathf.Rad2Deg), Norm(ey * Mathf.Rad2Deg), Norm(ez * Mathf.Rad2Deg));
 		}
-		set => this = Euler(value);
 	}
 	static float Norm(float a) { a %= 360; if (a < 0) a += 360; return a >= 359.9995f ? 0 : a; }
 	public static Quaternion AngleAxis(float angle, Vector3 axis)
@@ -132,18 +96,7 @@ public struct Quaternion
 		s = (float)Math.Sqrt(1 + f.z - r.x - u.y) * 2; return new Quaternion((f.x + r.z) / s, (f.y + u.z) / s, 0.25f * s, (r.y - u.x) / s);
 	}
 	public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
-	public static float Angle(Quaternion a, Quaternion b) => (float)Math.Acos(Math.Min(Math.Abs(Dot(a, b)), 1f)) * 2 * Mathf.Rad2Deg;
 	public static Quaternion Inverse(Quaternion q) { float n = Dot(q, q); return n > 0 ? new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n) : q; }
-	public static Quaternion Lerp(Quaternion a, Quaternion b, float t) => Slerp(a, b, t);
-	public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
-	{
-		t = Mathf.Clamp01(t); float d = Dot(a, b);
-		if (d < 0) { b = new Quaternion(-b.x, -b.y, -b.z, -b.w); d = -d; }
-		float k0 = 1 - t, k1 = t;
-		if (d < 0.9995f) { double th = Math.Acos(d), s = Math.Sin(th); k0 = (float)(Math.Sin(k0 * th) / s); k1 = (float)(Math.Sin(t * th) / s); }
-		var q = new Quaternion(a.x * k0 + b.x * k1, a.y * k0 + b.y * k1, a.z * k0 + b.z * k1, a.w * k0 + b.w * k1);
-		float n = (float)Math.Sqrt(Dot(q, q)); return new Quaternion(q.x / n, q.y / n, q.z / n, q.w / n);
-	}
 	public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
 		a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y, a.w * b.y + a.y * b.w + a.z * b.x - a.x * b.z,
 		a.w * b.z + a.z * b.w + a.x * b.y - a.y * b.x, a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
@@ -152,11 +105,6 @@ public struct Quaternion
 		var u = new Vector3(q.x, q.y, q.z); Vector3 t = 2 * Vector3.Cross(u, v);
 		return v + q.w * t + Vector3.Cross(u, t);
 	}
-	public static bool operator ==(Quaternion a, Quaternion b) => Dot(a, b) > 0.999999f;
-	public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
-	public override bool Equals(object o) => o is Quaternion q && x.Equals(q.x) && y.Equals(q.y) && z.Equals(q.z) && w.Equals(q.w);
-	public override int GetHashCode() => HashCode.Combine(x, y, z, w);
-	public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
 }
 
 public struct Color
@@ -173,17 +121,11 @@ public struct Color
 	public static Color cyan => new Color(0, 1, 1);
 	public static Color magenta => new Color(1, 0, 1);
 	public static Color grey => new Color(0.5f, 0.5f, 0.5f);
-	public static Color gray => grey;
-	public static Color clear => new Color(0, 0, 0, 0);
 	public static Color Lerp(Color x, Color y, float t)
 	{
 		t = Mathf.Clamp01(t);
 		return new Color(x.r + (y.r - x.r) * t, x.g + (y.g - x.g) * t, x.b + (y.b - x.b) * t, x.a + (y.a - x.a) * t);
 	}
-	public static Color operator +(Color x, Color y) => new Color(x.r + y.r, x.g + y.g, x.b + y.b, x.a + y.a);
-	public static Color operator -(Color x, Color y) => new Color(x.r - y.r, x.g - y.g, x.b - y.b, x.a - y.a);
-	public static Color operator *(Color x, Color y) => new Color(x.r * y.r, x.g * y.g, x.b * y.b, x.a * y.a);
-	public static Color operator *(Color x, float d) => new Color(x.r * d, x.g * d, x.b * d, x.a * d);
 	public static bool operator ==(Color x, Color y)
 	{
 		float dr = x.r - y.r, dg = x.g - y.g, db = x.b - y.b, da = x.a - y.a;
@@ -198,35 +140,21 @@ public struct Color
 public static class Mathf
 {
 	public const float PI = (float)Math.PI, Deg2Rad = PI / 180f, Rad2Deg = 180f / PI;
-	public const float Infinity = float.PositiveInfinity, NegativeInfinity = float.NegativeInfinity, Epsilon = float.Epsilon;
+	public const float Infinity = float.PositiveInfinity, Epsilon = float.Epsilon;
 	public static float Max(float a, float b) => a > b ? a : b;
 	public static int Max(int a, int b) => a > b ? a : b;
-	public static float Max(params float[] v) { float m = v.Length > 0 ? v[0] : 0; foreach (var f in v) m = Max(m, f); return m; }
 	public static float Min(float a, float b) => a < b ? a : b;
-	public static int Min(int a, int b) => a < b ? a : b;
-	public static float Min(params float[] v) { float m = v.Length > 0 ? v[0] : 0; foreach (var f in v) m = Min(m, f); return m; }
 	public static float Abs(float f) => Math.Abs(f);
-	public static int Abs(int i) => Math.Abs(i);
 	public static float Round(float f) => (float)Math.Round(f);
 	public static int RoundToInt(float f) => (int)Math.Round(f);
-	public static float Floor(float f) => (float)Math.Floor(f);
-	public static int FloorToInt(float f) => (int)Math.Floor(f);
-	public static float Ceil(float f) => (float)Math.Ceiling(f);
 	public static int CeilToInt(float f) => (int)Math.Ceiling(f);
 	public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
 	public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
 	public static float Clamp01(float v) => Clamp(v, 0, 1);
 	public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 	public static float MoveTowards(float cur, float target, float maxDelta) => Abs(target - cur) <= maxDelta ? target : cur + Sign(target - cur) * maxDelta;
-	public static float Sqrt(float f) => (float)Math.Sqrt(f);
-	public static float Pow(float f, float p) => (float)Math.Pow(f, p);
-	public static float Sin(float f) => (float)Math.Sin(f);
-	public static float Cos(float f) => (float)Math.Cos(f);
-	public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
 	public static float Sign(float f) => f >= 0 ? 1 : -1;
 	public static bool Approximately(float a, float b) => Abs(b - a) < Max(1E-06f * Max(Abs(a), Abs(b)), Epsilon * 8);
-	public static float Repeat(float t, float length) => Clamp(t - Floor(t / length) * length, 0, length);
-	public static float PingPong(float t, float length) { t = Repeat(t, length * 2); return length - Abs(t - length); }
 }
 
 public static class Random

@@ -83,7 +83,7 @@ public class Collider : Component
 public class BoxCollider : Collider { public Vector3 center, size = Vector3.one; }
 public class SphereCollider : Collider { public Vector3 center; public float radius = 0.5f; }
 public class Collider2D : Behaviour { public bool isTrigger; }
-public class BoxCollider2D : Collider2D { public Vector2 size = Vector2.one, offset; }
+public class BoxCollider2D : Collider2D { }
 
 public class Collision
 {
