@@ -106,9 +106,9 @@ public static class Engine
 		else if (y is IEnumerator ie) c.waitFor = c.owner.StartCoroutine(ie);
 	}
 
-	internal static void Stop(MonoBehaviour b, string method)
+	internal static void Stop(MonoBehaviour b)
 	{
-		foreach (var c in coroutines) if (ReferenceEquals(c.owner, b) && (method == null || c.method == method)) c.done = true;
+		foreach (var c in coroutines) if (ReferenceEquals(c.owner, b)) c.done = true;
 	}
 
 	// Awake then OnEnable for every behaviour of a object that just became active in the hierarchy, children too.
@@ -134,7 +134,7 @@ public static class Engine
 		foreach (var c in g.components.ToArray())
 			if (c is MonoBehaviour b && !b.destroyed)
 			{
-				Stop(b, null);
+				Stop(b);
 				b.Sync();
 			}
 		foreach (var t in g.transform.children.ToArray()) if (t.gameObject.activeSelf) Deactivate(t.gameObject);

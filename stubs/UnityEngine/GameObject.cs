@@ -1,11 +1,9 @@
-// Stand-in for the Unity engine (not rebuilt): GameObject (components, activation, find, messages).
+// Stand-in for the Unity engine (not rebuilt): GameObject (components, activation, find).
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine;
-
-public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 public sealed class GameObject : Object
 {
@@ -26,10 +24,8 @@ public sealed class GameObject : Object
 	}
 	internal GameObject(string name, bool _) { this.name = name; }
 
-	public GameObject gameObject => this;
 	internal bool IsAsset => transform.root.gameObject.asset;
 	public bool activeInHierarchy => activeSelf && (transform.parentT == null || transform.parentT.gameObject.activeInHierarchy);
-	public bool CompareTag(string t) => tag == t;
 
 	public void SetActive(bool value)
 	{
@@ -58,11 +54,7 @@ public sealed class GameObject : Object
 	public T GetComponent<T>() { foreach (var c in components) if (c is T t) return t; return default; }
 	public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 	public T[] GetComponents<T>() => components.OfType<T>().ToArray();
-	public Component[] GetComponents(Type type) => components.Where(type.IsInstanceOfType).ToArray();
-	public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
-	public Component GetComponentInChildren(Type type) => GetComponentsInChildren(type).FirstOrDefault();
 	public T[] GetComponentsInChildren<T>(bool includeInactive = false) => Tree(includeInactive).SelectMany(g => g.components.OfType<T>()).ToArray();
-	public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => Tree(includeInactive).SelectMany(g => g.components.Where(type.IsInstanceOfType)).ToArray();
 	public T GetComponentInParent<T>()
 	{
 		for (var t = transform; t != null; t = t.parentT) { var c = t.gameObject.GetComponent<T>(); if (c != null) return c; }
@@ -76,26 +68,9 @@ public sealed class GameObject : Object
 	}
 
 	public Renderer renderer => GetComponent<Renderer>();
-	public Collider collider => GetComponent<Collider>();
 	public Collider2D collider2D => GetComponent<Collider2D>();
-	public Rigidbody rigidbody => GetComponent<Rigidbody>();
-	public AudioSource audio => GetComponent<AudioSource>();
-
-	public void SendMessage(string method) => SendMessage(method, null, SendMessageOptions.RequireReceiver);
-	public void SendMessage(string method, SendMessageOptions options) => SendMessage(method, null, options);
-	public void SendMessage(string method, object value, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-	{
-		bool got = false;
-		if (activeInHierarchy)
-			foreach (var c in components.ToArray())
-				if (c is MonoBehaviour b && !b.destroyed) got |= Engine.Send(b, method, value == null ? new object[0] : new[] { value });
-		if (!got && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + method + " has no receiver!");
-	}
 
 	public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-	public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-	public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
-	public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 
 	internal void Kill(bool detach)
 	{

@@ -16,7 +16,6 @@ public class Object
 	internal bool destroyed;
 
 	public virtual string name { get => _name; set => _name = value; }
-	public int GetInstanceID() => id;
 	public override string ToString() => destroyed ? "null" : name + " (" + GetType().FullName + ")";
 	public override bool Equals(object o) => o is Object x ? this == x : o == null && destroyed;
 	public override int GetHashCode() => id;
@@ -35,7 +34,6 @@ public class Object
 	{
 		if (t <= 0) DestroyImmediate(obj); else Engine.After(t, () => DestroyImmediate(obj));
 	}
-	public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) => DestroyImmediate(obj);
 	public static void DestroyImmediate(Object obj)
 	{
 		if (IsNull(obj)) return;
@@ -50,8 +48,6 @@ public class Object
 	// ---- Find ----
 	public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
 	public static Object FindObjectOfType(Type type) => Find(type).FirstOrDefault();
-	public static T[] FindObjectsOfType<T>() where T : Object => Find(typeof(T)).Cast<T>().ToArray();
-	public static Object[] FindObjectsOfType(Type type) => Find(type).ToArray();
 	static IEnumerable<Object> Find(Type type)
 	{
 		foreach (var g in Engine.Objects)
@@ -63,13 +59,10 @@ public class Object
 	}
 
 	// ---- Instantiate ----
-	public static Object Instantiate(Object original) => Clone(original, null, null, null);
-	public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, position, rotation, null);
-	public static Object Instantiate(Object original, Transform parent) => Clone(original, null, null, parent);
-	public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, null, null);
-	public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, position, rotation, null);
+	public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, null);
+	public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, position, rotation);
 
-	static Object Clone(Object original, Vector3? pos, Quaternion? rot, Transform parent)
+	static Object Clone(Object original, Vector3? pos, Quaternion? rot)
 	{
 		if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
 		var src = original as GameObject ?? (original as Component)?.gameObject;
@@ -81,7 +74,6 @@ public class Object
 		root.transform.localRotation = rot ?? src.transform.rotation;
 		foreach (var c in map.Values.OfType<Component>().ToArray()) RemapFields(c, map, 0);
 		Register(root);
-		if (parent != null) root.transform.SetParent(parent, pos.HasValue);
 		if (root.activeInHierarchy) Engine.Activate(root);
 		return (Object)map[original];
 	}
