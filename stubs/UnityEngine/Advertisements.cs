@@ -18,9 +18,6 @@ public static class Advertisement
 
 	public static void Initialize(string appId, bool testMode = false) => isInitialized = true;
 	public static bool IsReady() => isInitialized;
-	public static bool IsReady(string zoneId) => isInitialized;
-	public static void Show() => Show(null, null);
-	public static void Show(string zoneId) => Show(zoneId, null);
 	public static void Show(string zoneId, ShowOptions options)
 	{
 		Debug.Log("Advertisement: " + (isInitialized ? "video shown" : "not initialized"));

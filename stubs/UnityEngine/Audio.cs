@@ -10,20 +10,18 @@ public class AudioClip : Object
 public class AudioListener : Behaviour
 {
 	public static float volume = 1;
-	public static bool pause;
 }
 
 public class AudioSource : Behaviour
 {
 	public AudioClip clip;
-	public float volume = 1, pitch = 1;
-	public bool loop, mute, playOnAwake = true;
+	public float volume = 1;
+	public bool loop;
 	bool playing;
 	double startedAt;
 	// Playing from Play until Stop or Pause; a clip of known length that does not loop ends after that length.
 	public bool isPlaying => playing && (loop || clip == null || clip.length <= 0 || Engine.now - startedAt < clip.length);
 	public void Play() { playing = true; startedAt = Engine.now; }
 	public void Stop() => playing = false;
-	public void Pause() => playing = false;
 	public void PlayOneShot(AudioClip clip, float volumeScale = 1) { }
 }

@@ -31,11 +31,10 @@ public static class Engine
 	{
 		foreach (var g in all) { g.destroyed = true; foreach (var c in g.components) c.destroyed = true; }
 		all.Clear(); behaviours.Clear(); timers.Clear(); coroutines.Clear();
-		now = 0; Time.time = 0; Time.deltaTime = Time.unscaledDeltaTime = 0; Time.frameCount = 0; Time.timeScale = 1;
-		Time.realtimeSinceStartup = 0; Time.fixedDeltaTime = 0.02f;
+		now = 0; Time.time = 0; Time.deltaTime = 0; Time.frameCount = 0; Time.timeScale = 1;
 		Random.Reseed();
-		Application.loadedLevel = 0; Application.loadedLevelName = "";
-		AudioListener.volume = 1; AudioListener.pause = false;
+		Application.loadedLevel = 0;
+		AudioListener.volume = 1;
 		Physics.gravity = new Vector3(0, -9.81f, 0); Physics.solverIterationCount = 6;
 		PlayerPrefs.Drop(); Resources.cache.Clear();
 		Advertisements.Advertisement.Reset();
@@ -49,8 +48,7 @@ public static class Engine
 	static void Frame(float dt)
 	{
 		Time.frameCount++;
-		Time.unscaledDeltaTime = dt; Time.realtimeSinceStartup += dt;
-		Time.deltaTime = Time.fixedDeltaTime = dt * Time.timeScale;
+		Time.deltaTime = dt * Time.timeScale;
 		now += Time.deltaTime; Time.time = (float)now;
 		for (int i = 0; i < behaviours.Count; i++)
 		{
@@ -170,9 +168,6 @@ public static class Time
 {
 	public static float time { get; internal set; }
 	public static float deltaTime { get; internal set; }
-	public static float unscaledDeltaTime { get; internal set; }
-	public static float realtimeSinceStartup { get; internal set; }
-	public static float fixedDeltaTime { get; set; } = 0.02f;
 	public static float timeScale { get; set; } = 1;
 	public static int frameCount { get; internal set; }
 }
@@ -180,10 +175,7 @@ public static class Time
 public static class Debug
 {
 	public static void Log(object message) => Console.WriteLine(message ?? "Null");
-	public static void Log(object message, Object context) => Log(message);
 	public static void LogWarning(object message) => Console.WriteLine("Warning: " + (message ?? "Null"));
-	public static void LogWarning(object message, Object context) => LogWarning(message);
 	public static void LogError(object message) => Console.WriteLine("Error: " + (message ?? "Null"));
-	public static void LogError(object message, Object context) => LogError(message);
 	public static void LogException(Exception e) => LogError(e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n')[0].Trim());
 }

@@ -38,9 +38,6 @@ public sealed class GameObject : Object
 	public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 	public Component AddComponent(Type type)
 	{
-		foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-			foreach (var t in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-				if (t != null && GetComponent(t) == null) AddComponent(t);
 		var c = (Component)Activator.CreateInstance(type, true);
 		c.go = this; components.Add(c);
 		if (c is MonoBehaviour b)

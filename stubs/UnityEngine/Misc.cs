@@ -40,9 +40,6 @@ public static class PlayerPrefs
 	public static int GetInt(string key, int defaultValue = 0) => D.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
 	public static float GetFloat(string key, float defaultValue = 0) => D.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
 	public static string GetString(string key, string defaultValue = "") => D.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
-	public static bool HasKey(string key) => D.ContainsKey(key);
-	public static void DeleteKey(string key) { if (D.Remove(key)) Save(); }
-	public static void DeleteAll() { D.Clear(); Save(); }
 	public static void Save()
 	{
 		Directory.CreateDirectory(Folder);
@@ -53,25 +50,19 @@ public static class PlayerPrefs
 
 public enum RuntimePlatform
 {
-	OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, WebGLPlayer = 17
+	WindowsEditor = 7, IPhonePlayer = 8, Android = 11
 }
 
 public static class Application
 {
 	public static int loadedLevel { get; internal set; }
-	public static string loadedLevelName { get; internal set; } = "";
 	public static RuntimePlatform platform => RuntimePlatform.Android;
-	public static bool isMobilePlatform => platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer;
-	public static void LoadLevel(int index) { loadedLevel = index; loadedLevelName = ""; Engine.Broadcast("OnLevelWasLoaded", index); }
-	public static void LoadLevel(string name) { loadedLevelName = name; Engine.Broadcast("OnLevelWasLoaded", loadedLevel); }
-	public static void Quit() => Debug.Log("Application.Quit");
-	public static void OpenURL(string url) => Debug.Log("Application.OpenURL " + url);
+	public static void LoadLevel(int index) { loadedLevel = index; Engine.Broadcast("OnLevelWasLoaded", index); }
 }
 
 public static class Resources
 {
 	internal static readonly Dictionary<(string, Type), Object> cache = new Dictionary<(string, Type), Object>();
-	public static Object Load(string path) => Load(path, typeof(Object));
 	public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 	public static Object Load(string path, Type type)
 	{
@@ -87,24 +78,12 @@ public static class Resources
 // No sign-in service here: the local user stays signed out and every report fails.
 public static class Social
 {
-	public class LocalUser { public bool authenticated => false; public void Authenticate(Action<bool> callback) => callback?.Invoke(false); }
+	public class LocalUser { public bool authenticated => false; }
 	public class Platform { public LocalUser localUser { get; } = new LocalUser(); }
 	public static Platform Active { get; } = new Platform();
-	public static LocalUser localUser => Active.localUser;
 	public static void ReportScore(long score, string board, Action<bool> callback) => callback?.Invoke(false);
-	public static void ReportProgress(string achievementID, double progress, Action<bool> callback) => callback?.Invoke(false);
-	public static void ShowLeaderboardUI() => Debug.Log("Social: no leaderboard service");
 }
 
 [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-public sealed class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int minLines, int maxLines) { } }
-public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-public sealed class RequireComponent : Attribute
-{
-	public Type m_Type0, m_Type1, m_Type2;
-	public RequireComponent(Type t0, Type t1 = null, Type t2 = null) { m_Type0 = t0; m_Type1 = t1; m_Type2 = t2; }
-}
+public sealed class TextAreaAttribute : Attribute { public TextAreaAttribute(int minLines, int maxLines) { } }

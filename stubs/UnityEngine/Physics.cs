@@ -60,10 +60,9 @@ public class Collision
 {
 	public GameObject gameObject { get; }
 	public Transform transform => gameObject != null ? gameObject.transform : null;
-	public Rigidbody rigidbody { get; }
 	// Host side: a collision with the other object, as the physics engine would report it.
 	public Collision(GameObject other)
 	{
-		gameObject = other; rigidbody = other.GetComponentInParent<Rigidbody>();
+		gameObject = other;
 	}
 }

@@ -6,12 +6,9 @@ namespace UnityEngine;
 
 public class Camera : Behaviour
 {
-	public float fieldOfView = 60;
 	// The first enabled camera tagged MainCamera on an active object.
 	public static Camera main => Engine.Objects.Where(g => g.tag == "MainCamera" && g.activeInHierarchy)
 		.Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
-	public Vector3 WorldToScreenPoint(Vector3 p) => p;
-	public Vector3 ScreenToWorldPoint(Vector3 p) => p;
 	public Vector3 WorldToViewportPoint(Vector3 p) => p;
 	public Vector3 ViewportToWorldPoint(Vector3 p) => p;
 }
@@ -29,15 +26,7 @@ public class Shader : Object
 	}
 }
 
-public class Texture : Object
-{
-	public int width, height;
-}
-public class Texture2D : Texture
-{
-	Texture2D() { }
-	public Texture2D(int width, int height) { this.width = width; this.height = height; }
-}
+public class Texture : Object { }
 
 public class Material : Object
 {
@@ -62,15 +51,11 @@ public class Material : Object
 
 	public Color color { get => GetColor(1); set => SetColor(1, value); }
 	public Texture mainTexture { get => GetTexture(0); set => SetTexture(0, value); }
-	public void SetTexture(string name, Texture t) => SetTexture(Shader.PropertyToID(name), t);
 	public void SetTexture(int id, Texture t) => textures[id] = t;
-	public Texture GetTexture(string name) => GetTexture(Shader.PropertyToID(name));
 	public Texture GetTexture(int id) => textures.TryGetValue(id, out var t) ? t : null;
 	public void SetTextureOffset(string name, Vector2 o) => offsets[Shader.PropertyToID(name)] = o;
 	public Vector2 GetTextureOffset(string name) => offsets.TryGetValue(Shader.PropertyToID(name), out var o) ? o : Vector2.zero;
-	public void SetColor(string name, Color c) => SetColor(Shader.PropertyToID(name), c);
 	public void SetColor(int id, Color c) => colors[id] = c;
-	public Color GetColor(string name) => GetColor(Shader.PropertyToID(name));
 	public Color GetColor(int id) => colors.TryGetValue(id, out var c) ? c : Color.white;
 }
 
@@ -95,7 +80,6 @@ public class Renderer : Component
 	}
 	public Material[] sharedMaterials
 	{
-		get => (Material[])mats.Clone();
 		set { mats = (Material[])value.Clone(); own = new bool[mats.Length]; }
 	}
 	public Material[] materials
@@ -110,13 +94,4 @@ public class Renderer : Component
 }
 public class MeshRenderer : Renderer { }
 
-public class ParticleSystem : Component
-{
-	public bool isPlaying { get; private set; }
-	public float emissionRate = 10;
-	public bool enableEmission = true, loop = true;
-	public void Play() => isPlaying = true;
-	public void Stop() => isPlaying = false;
-	public void Pause() => isPlaying = false;
-	public void Clear() { }
-}
+public class ParticleSystem : Component { }
