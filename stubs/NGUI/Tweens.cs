@@ -19,13 +19,11 @@ public class TweenColor : UITweener
 public class TweenAlpha : UITweener
 {
 	public float from = 1f, to = 1f;
-	float kept = 1f;
 
-	/// <summary>The alpha of the UIWidget this tween sits on (kept by the tween when there is none).</summary>
+	/// <summary>Sets the alpha of the UIWidget this tween sits on, if any.</summary>
 	public float value
 	{
-		get { var w = GetComponent<UIWidget>(); return w != null ? w.alpha : kept; }
-		set { kept = value; var w = GetComponent<UIWidget>(); if (w != null) w.alpha = value; }
+		set { var w = GetComponent<UIWidget>(); if (w != null) w.alpha = value; }
 	}
 
 	protected override void OnUpdate(float f, bool isFinished) { value = Mathf.Lerp(from, to, f); }
@@ -35,7 +33,7 @@ public class TweenRotation : UITweener
 {
 	public Vector3 from, to;
 
-	public Quaternion value { get { return transform.localRotation; } set { transform.localRotation = value; } }
+	public Quaternion value { set { transform.localRotation = value; } }
 
 	protected override void OnUpdate(float f, bool isFinished) { value = Quaternion.Euler(Vector3.Lerp(from, to, f)); }
 }

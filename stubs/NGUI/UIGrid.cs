@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class UIGrid : MonoBehaviour
 {
-	public float cellWidth = 200f, cellHeight = 200f;
+	public float cellWidth = 200f;
 
 	public void Reposition()
 	{

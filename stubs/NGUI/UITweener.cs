@@ -1,16 +1,11 @@
 // Stands in for NGUI's UITweener: a linear tween over `duration` seconds, run from Update while enabled.
 using UnityEngine;
 
-namespace AnimationOrTween { public enum Direction { Reverse = -1, Toggle = 0, Forward = 1 } }
-
 public abstract class UITweener : MonoBehaviour
 {
 	public float duration = 1f;
 	float factor;
 	bool forward = true;
-
-	public float tweenFactor { get { return factor; } set { factor = Mathf.Clamp01(value); } }
-	public AnimationOrTween.Direction direction { get { return forward ? AnimationOrTween.Direction.Forward : AnimationOrTween.Direction.Reverse; } }
 
 	public void PlayForward() { Play(true); }
 	public void PlayReverse() { Play(false); }

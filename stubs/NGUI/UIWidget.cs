@@ -1,12 +1,11 @@
-// Stands in for NGUI's widgets (UIWidget, UILabel, UISprite, UITexture): colour, alpha, size, anchors and content; nothing is drawn.
+// Stands in for NGUI's widgets (UIWidget, UILabel, UISprite, UITexture): colour, alpha, anchors and content; nothing is drawn.
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
 {
-	[System.Serializable] public class AnchorPoint { public float relative; public int absolute; }
+	[System.Serializable] public class AnchorPoint { public float relative; }
 
 	public Color color = Color.white;
-	public int width = 100, height = 100;
 	public AnchorPoint leftAnchor = new AnchorPoint(), rightAnchor = new AnchorPoint { relative = 1f };
 	public AnchorPoint bottomAnchor = new AnchorPoint(), topAnchor = new AnchorPoint { relative = 1f };
 
