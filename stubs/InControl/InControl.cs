@@ -1,5 +1,2 @@
 // Stands in for the InControl input package: only its namespace, which scripts import but do not use.
-namespace InControl
-{
-	internal static class Placeholder { }
-}
+namespace InControl { }

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ExitGames.Client.Photon;
 using UnityEngine;
 
 public static class PhotonNetwork
@@ -10,32 +9,28 @@ public static class PhotonNetwork
 	static readonly List<Room> rooms = new List<Room>();
 
 	public static bool connected { get; private set; }
-	public static ConnectionState connectionState { get { return connected ? ConnectionState.Connected : ConnectionState.Disconnected; } }
-	public static bool offlineMode;
-	public static bool insideLobby { get; private set; }
 	public static PhotonPlayer player { get; private set; } = new PhotonPlayer();
 	public static string playerName { get { return player.name; } set { player.name = value; } }
 	public static Room room { get; private set; }
 	public static bool inRoom { get { return room != null; } }
-	public static bool isMasterClient { get { return offlineMode || player.isMasterClient; } }
 	public static PhotonPlayer[] playerList { get { return inRoom ? new[] { player } : new PhotonPlayer[0]; } }
 
 	/// <summary>Host only: a fresh server (no rooms), disconnected, with a new local player.</summary>
 	public static void ResetServer()
 	{
-		rooms.Clear(); connected = insideLobby = offlineMode = false; room = null; player = new PhotonPlayer();
+		rooms.Clear(); connected = false; room = null; player = new PhotonPlayer();
 	}
 
 	/// <summary>Host only: a room that other players opened and play in (only their number is known here).</summary>
 	public static void OpenRoomOfOthers(string roomName, int players, RoomOptions roomOptions)
 	{
-		rooms.Add(new Room(roomName, roomOptions) { playerCount = players, lastActorId = players });
+		rooms.Add(new Room(roomName, roomOptions) { playerCount = players });
 	}
 
 	public static bool ConnectUsingSettings(string gameVersion)
 	{
 		if (connected) { Debug.LogWarning("ConnectUsingSettings() failed: already connected."); return false; }
-		connected = insideLobby = true;
+		connected = true;
 		Engine.Broadcast("OnConnectedToMaster");
 		Engine.Broadcast("OnJoinedLobby");
 		return true;
@@ -45,7 +40,7 @@ public static class PhotonNetwork
 	{
 		if (!connected) return;
 		if (inRoom) Leave();
-		connected = insideLobby = false;
+		connected = false;
 		Engine.Broadcast("OnDisconnectedFromPhoton");
 	}
 
@@ -53,11 +48,6 @@ public static class PhotonNetwork
 	public static RoomInfo[] GetRoomList()
 	{
 		return connected ? rooms.Where(r => r.visible).Select(r => r.ForLobby(r.propsListedInLobby)).ToArray() : new RoomInfo[0];
-	}
-
-	public static bool CreateRoom(string roomName, bool isVisible, bool isOpen, int maxPlayers, Hashtable customRoomProperties, string[] propsToListInLobby)
-	{
-		return CreateRoom(roomName, new RoomOptions { isVisible = isVisible, isOpen = isOpen, maxPlayers = maxPlayers, customRoomProperties = customRoomProperties, customRoomPropertiesForLobby = propsToListInLobby }, null);
 	}
 
 	/// <summary>Creates the room and joins it; false (nothing sent) when not connected or already in a room.</summary>
@@ -111,16 +101,12 @@ public static class PhotonNetwork
 	static void Enter(Room r)
 	{
 		r.playerCount++;
-		player.ID = ++r.lastActorId;
 		room = r;
-		insideLobby = false;
 	}
 
 	static void Leave()
 	{
 		if (--room.playerCount <= 0) rooms.Remove(room);
 		room = null;
-		player.ID = -1;
-		insideLobby = connected;
 	}
 }

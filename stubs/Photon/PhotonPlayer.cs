@@ -5,11 +5,7 @@ using ExitGames.Client.Photon;
 public class PhotonPlayer
 {
 	public string name = "";
-	public int ID { get; internal set; } = -1;
 	public Hashtable customProperties { get; } = new Hashtable();
-
-	/// <summary>This process is the only player in any room it is in, so it is that room's master client.</summary>
-	public bool isMasterClient { get { return PhotonNetwork.player == this && PhotonNetwork.inRoom; } }
 
 	/// <summary>Merges the given properties into customProperties; a null value removes its key.</summary>
 	public void SetCustomProperties(Hashtable propertiesToSet)

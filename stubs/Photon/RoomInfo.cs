@@ -24,7 +24,6 @@ public class RoomInfo
 public class Room : RoomInfo
 {
 	internal string[] propsListedInLobby;
-	internal int lastActorId;
 
 	internal Room(string roomName, RoomOptions o)
 	{

@@ -8,12 +8,10 @@ using System.Threading.Tasks;
 
 public class DaytimeServer
 {
-	TcpListener listener;
-
 	/// <summary>Listens on 127.0.0.1 (port 0: any free port) and returns the bound port.</summary>
 	public int Start(int port = 0)
 	{
-		var l = listener = new TcpListener(IPAddress.Loopback, port);
+		var l = new TcpListener(IPAddress.Loopback, port);
 		l.Start();
 		Task.Run(async () =>
 		{
@@ -28,8 +26,6 @@ public class DaytimeServer
 		});
 		return ((IPEndPoint)l.LocalEndpoint).Port;
 	}
-
-	public void Stop() { if (listener != null) listener.Stop(); listener = null; }
 
 	/// <summary>"\nJJJJJ YY-MM-DD HH:MM:SS TT L H msADV UTC(NIST) * \n": JJJJJ the Modified Julian Date, TT 50 in US daylight time else 00.</summary>
 	public static string Format(DateTime utc)

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
 
-public enum PurchaseType { Consumable, NonConsumable, Subscription }
+public enum PurchaseType { Consumable, NonConsumable }
 
 public class PurchasableItem
 {
@@ -21,9 +21,7 @@ namespace Unibill
 {
 	public class PurchaseFailedEvent
 	{
-		public PurchaseFailedEvent(PurchasableItem item, string reason, string message) { PurchasedItem = item; Reason = reason; Message = message; }
-		public PurchasableItem PurchasedItem { get; }
-		public string Reason { get; }
+		public PurchaseFailedEvent(PurchasableItem item, string reason, string message) { Message = message; }
 		public string Message { get; }
 	}
 }
