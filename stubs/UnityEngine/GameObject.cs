@@ -52,11 +52,6 @@ public sealed class GameObject : Object
 	public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 	public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 	public T[] GetComponentsInChildren<T>(bool includeInactive = false) => Tree(includeInactive).SelectMany(g => g.components.OfType<T>()).ToArray();
-	public T GetComponentInParent<T>()
-	{
-		for (var t = transform; t != null; t = t.parentT) { var c = t.gameObject.GetComponent<T>(); if (c != null) return c; }
-		return default;
-	}
 	IEnumerable<GameObject> Tree(bool inactive)
 	{
 		if (!inactive && !activeInHierarchy) yield break;
