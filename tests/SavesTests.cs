@@ -37,6 +37,8 @@ public class SavesTests : SceneTest
         Assert.Contains("PURCHASE FAILED", Run("1Coins1 BuyMicro\nshow NotificationPannel"));
         Assert.Equal(0, Coins);
         Assert.Equal(0, Unibiller.GetPurchaseCount("com.fog.500credits"));
+        Assert.Contains("AddResult: +15 bonus credits!", Run("Shop ShowVideoAd\nshow Shop"));
+        Assert.Equal(15, Coins);
     }
 
     [Fact]
@@ -108,6 +110,51 @@ public class SavesTests : SceneTest
             Save.OwnPremiumSkins("Bus", "Gold"), Save.OwnPremiumSkins("Bus", "Silver") });
         Assert.False(Save.GetCar(Vehicles.Bus).unlocked);
         Assert.True(Save.GetCar().unlocked);
+    }
+
+    [Fact]
+    public void PaintRowsBuySetAndEquip()
+    {
+        Save.IncrementMoney(1300);
+        string shown = Run("Customise Open\nshow Customise");
+        Assert.Contains("BasicPrice: 250 Credits", shown);
+        Assert.Contains("SilverPrice: 1000 Credits", shown);
+        Assert.True(Scene.Find("SilverPreview").activeSelf && Scene.Find("SilverBuy").activeSelf && !Scene.Find("SilverSet").activeSelf);
+        Run("PaintBasic Buy");
+        Assert.Equal(1300, Coins);
+        Run("Notification Confirm\nPaintBasic Set");
+        Assert.Equal(1050, Coins);
+        Assert.Equal(Color.yellow, Save.GetCar().GetColour());
+        Assert.Equal(Color.yellow, Get<MeshRenderer>("RacerBody").material.color);
+        Run("PaintSilver Buy\nNotification Confirm");
+        Assert.Equal(50, Coins);
+        Assert.Contains("SilverEquip: Equip", Run("show Customise"));
+        Assert.Contains("SilverEquip: Unequip", Run("PaintSilver Set\nshow Customise"));
+        Assert.Equal(PaintType.silver, Save.GetCar().paintType);
+        Assert.Equal("Silver", Get<MeshRenderer>("RacerBody").material.name);
+        Run("PaintGold Buy\nNotification Confirm");
+        Assert.Equal(50, Coins);
+        Assert.Contains("NOT ENOUGH CREDITS", Run("show NotificationPannel"));
+    }
+
+    [Fact]
+    public void PatternTilesBuyEquipAndPreview()
+    {
+        Save.IncrementMoney(200);
+        string shown = Run("Customise Open\nshow PatternRacingStripes");
+        Assert.Contains("Name: Racing Stripes", shown);
+        Assert.Contains("Price: 200 Credits", shown);
+        Assert.False(Scene.Find("PatternPolkaDots").activeSelf);
+        Run("PatternRacingStripes Preview");
+        Assert.Equal("RacingStripes", Get<MeshRenderer>("RacerBody").material.name);
+        Run("PatternRacingStripes Buy\nNotification Confirm");
+        Assert.Equal(0, Coins);
+        Assert.Contains("Price: OWNED", Run("show PatternRacingStripes"));
+        Run("Notification Confirm\nPatternRacingStripes Buy");
+        Assert.Equal("RacingStripes", Save.GetCar().currentColour);
+        Scene.Build();
+        Host.Frames(1);
+        Assert.Equal("RacingStripes", Get<MeshRenderer>("RacerBody").material.name);
     }
 
     [Fact]
