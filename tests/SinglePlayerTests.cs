@@ -67,6 +67,8 @@ public class SinglePlayerTests : SceneTest
         Run("GameControls MenuPresed");
         Assert.True(Scene.Find("PauseMenu").activeSelf);
         Assert.Contains("GameTime: Time: 1:00", Run("GameControls Restart\nshow InGameUI"));
+        Assert.Contains("ModeTitle: Coin Hunt", Run("GameControls ClickedQuit\nshow SinglePlayerUI"));
+        Assert.True(Scene.Find(Car) == null && !Scene.Find("GameControls").activeSelf && Application.loadedLevel == 1);
     }
 
     [Fact]
@@ -109,7 +111,8 @@ public class SinglePlayerTests : SceneTest
         Assert.False(Scene.Find("Results").activeSelf);
         Run(hit + "Resetter OnTriggerEnter " + Car + "\nResetter OnTriggerEnter " + Car + "\nResetter OnTriggerEnter " + Car);
         Assert.Equal(550, Saved("LEADERBOARD_ID_PINBALL"));
-        Assert.True(Scene.Find("Results").activeSelf);
+        Assert.Contains("ModeTitle", Run("Results OpenQuit\nNotificationPannel ActivateQuitEvent\nshow SinglePlayerUI"));
+        Assert.True(Scene.Find(Car) == null && !Scene.Find("Results").activeSelf);
     }
 
     [Fact]
