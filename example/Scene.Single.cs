@@ -27,13 +27,6 @@ public static partial class Scene
         return prefab;
     }
 
-    static GameObject Child(string name, GameObject parent)
-    {
-        GameObject child = new GameObject(name);
-        child.transform.parent = parent.transform;
-        return child;
-    }
-
     /// <summary>Fills a serialized struct field from name/value pairs.</summary>
     static void SetStruct(object target, string field, params object[] pairs)
     {
@@ -58,9 +51,9 @@ public static partial class Scene
         vehicle.TheHorn = horn;
         Set(vehicle, "thisVehicle", type);
         if (type == Vehicles.Tank) Set(vehicle, "shell", shell);
-        GameObject body = Child("CarBody", car);
+        GameObject body = Add("CarBody", car);
         body.tag = "EnemyCar";
-        GameObject hull = Child("CarHull", Child("CarFrame", body));
+        GameObject hull = Add("CarHull", Add("CarFrame", body));
         hull.tag = "EnemyCar";
         hull.AddComponent<BoxCollider>();
         return vehicle;
