@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (not rebuilt): GameObject (components, activation, find).
+// Stand-in for the Unity engine (not rebuilt): GameObject (components, activation, find, messages).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -61,6 +61,11 @@ public sealed class GameObject : Object
 
 	public Renderer renderer => GetComponent<Renderer>();
 	public Collider2D collider2D => GetComponent<Collider2D>();
+
+	public void SendMessage(string methodName, object value = null)
+	{
+		foreach (var b in GetComponents<MonoBehaviour>()) Engine.Send(b, methodName, value == null ? new object[0] : new[] { value });
+	}
 
 	public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 
