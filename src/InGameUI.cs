@@ -38,6 +38,7 @@ public class InGameUI : MonoBehaviour
     {
         gameObject.SetActive(true);
         PauseMenu.SetActive(false);
+        Time.timeScale = 1f;
         ScoreMenu.SetActive(false);
         ModeNameLabel.text = modeName;
         TimeLabel.text = mode == SoloGameMode.FreeRoam ? string.Empty : TimeOrTurns(mode, timeOrTurns);
@@ -85,11 +86,17 @@ public class InGameUI : MonoBehaviour
     }
 
     /// <summary>
-    /// The menu button opens the pause menu and a second press closes it.
+    /// The menu button opens the pause menu, stopping the game's clock, and a second press closes it.
     /// </summary>
     public void OpenPauseMenu()
     {
         PauseMenu.SetActive(!PauseMenu.activeSelf);
+        Time.timeScale = PauseMenu.activeSelf ? 0f : 1f;
+    }
+
+    void OnDisable()
+    {
+        Time.timeScale = 1f;
     }
 
     public void OpenScoreMenu()

@@ -64,8 +64,9 @@ public class SinglePlayerTests : SceneTest
         Vector3 before = view();
         Run("GameControls CameraPressed\nwait 0.1");
         Assert.NotEqual(before, view());
-        Run("GameControls MenuPresed");
+        string clock = Run("GameControls MenuPresed\nwait 2\nshow GameTime");
         Assert.True(Scene.Find("PauseMenu").activeSelf);
+        Assert.Equal(clock, Run("wait 2\nshow GameTime"));
         Assert.Contains("GameTime: Time: 1:00", Run("GameControls Restart\nshow InGameUI"));
         Assert.Contains("ModeTitle: Coin Hunt", Run("GameControls ClickedQuit\nshow SinglePlayerUI"));
         Assert.True(Scene.Find(Car) == null && !Scene.Find("GameControls").activeSelf && Application.loadedLevel == 1);
