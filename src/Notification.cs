@@ -60,7 +60,9 @@ public class Notification : MonoBehaviour
 
     public void OpenPaintPurchase(PaintType type, System.Action buyPaint, Car currentcar)
     {
-        Show("BUY " + type.ToString().ToUpper() + " PAINT", "Unlock " + type + " paint for your " + currentcar.GetVehicleType + "?", "BUY", "CANCEL", buyPaint);
+        // basic and PatternOrColour share 0, so the basic paint is named here rather than by the enum.
+        string paint = type == PaintType.basic ? "basic" : type.ToString();
+        Show("BUY " + paint.ToUpper() + " PAINT", "Unlock " + paint + " paint for your " + currentcar.GetVehicleType + "?", "BUY", "CANCEL", buyPaint);
     }
 
     public void OpenIapPaint(PurchasableItem item)

@@ -120,7 +120,7 @@ public class SavesTests : SceneTest
         Assert.Contains("BasicPrice: 250 Credits", shown);
         Assert.Contains("SilverPrice: 1000 Credits", shown);
         Assert.True(Scene.Find("SilverPreview").activeSelf && Scene.Find("SilverBuy").activeSelf && !Scene.Find("SilverSet").activeSelf);
-        Run("PaintBasic Buy");
+        Assert.Contains("BUY BASIC PAINT\nNoteText: Unlock basic paint for your Racer?", Run("PaintBasic Buy\nshow NotificationPannel"));
         Assert.Equal(1300, Coins);
         Run("Notification Confirm\nPaintBasic Set");
         Assert.Equal(1050, Coins);
