@@ -1,5 +1,5 @@
 // Issue 3's part of the scene: the save, coin and purchase managers on "ControlScript" with the car
-// table; the screens "Stats", "Shop", "Upgrades" and "Customise"; the car models ("Icon" + car, "MenuCar").
+// table; the screens "Stats", "Shop" and "Customise"; the car models ("Icon" + car, "MenuCar").
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,15 +42,6 @@ public static partial class Scene
         Set(shop, "View", Add<UIScrollView>("View", shop.gameObject));
         Set(shop, "AddResult", Add<UILabel>("AddResult", shop.gameObject));
         shop.gameObject.SetActive(false);
-
-        GameObject upgrades = Add("Upgrades");
-        foreach (UpgradeType type in Enum.GetValues(typeof(UpgradeType)))
-        {
-            UpgradeButtons row = Add<UpgradeButtons>("Upgrade" + type, upgrades);
-            Set(row, "Type", type);
-            Set(row, "upgradeLevel", Enumerable.Range(1, 5).Select(i => Add<UIButton>(type.ToString() + i, row.gameObject)).ToArray());
-            Set(row, "Price", Add<UILabel>(type + "Price", row.gameObject));
-        }
 
         CustomiseMenuControler customise = Add<CustomiseMenuControler>("Customise");
         Set(customise, "paints", new[] { PaintRow(PaintType.basic, "Basic", customise.gameObject), PaintRow(PaintType.silver, "Silver", customise.gameObject),

@@ -59,32 +59,41 @@ public class SavesTests : SceneTest
         Assert.Equal(10, Coins);
     }
 
-    [Fact]
-    public void UpgradeButtonsBuyTheNextLevel()
+    /// <summary>Opens the multiplayer results twice, as the upgrade panel shows every second time.</summary>
+    string OpenUpgrades()
     {
-        Save.IncrementMoney(30);
-        Get<UpgradeButtons>("UpgradeAcceleration").SetUp(Save.GetCar());
-        Assert.Contains("AccelerationPrice: 25 cr", Run("show UpgradeAcceleration"));
-        Assert.True(Get<UIButton>("Acceleration1").enabled && !Get<UIButton>("Acceleration2").enabled);
-        Assert.Contains("AccelerationPrice: 100 cr", Run("UpgradeAcceleration BuyUpgrade\nshow UpgradeAcceleration"));
-        Assert.True(Get<UIButton>("Acceleration2").enabled && !Get<UIButton>("Acceleration1").enabled);
-        Assert.Equal(2, Save.GetCar().acceleration);
-        Assert.Contains("AccelerationPrice: not enough credits", Run("UpgradeAcceleration BuyUpgrade\nshow UpgradeAcceleration"));
-        Assert.Contains("AccelerationPrice: 100 cr", Run("wait 2.1\nshow UpgradeAcceleration"));
-        Assert.Equal(5, Coins);
-        Assert.Equal(2, Save.GetCar().acceleration);
+        ResultsScreen results = Get<ResultsScreen>("Results");
+        for (int i = 0; i < 2; i++)
+        {
+            results.Close();
+            results.OpenMultiPlayerResultsScreen(Get<BaseMode>("StarMode"), 1, 10, 0, PlayerState.Survivor);
+            Host.Frames(1);
+        }
+        return Run("show ResultsUpgradeMenu");
     }
 
     [Fact]
-    public void UpgradePricesRiseUntilTheLevelIsMaxed()
+    public void ResultsUpgradePanelBuysTheNextLevelAndShowsTheSavedLevelsAfterARestart()
     {
+        Save.IncrementMoney(30);
+        Assert.Contains("ResultsAccelerationPrice: 25 cr", OpenUpgrades());
+        Assert.True(Get<UIButton>("ResultsAcceleration1").enabled && !Get<UIButton>("ResultsAcceleration2").enabled);
+        Assert.Contains("ResultsAccelerationPrice: 100 cr", Run("ResultsAcceleration BuyUpgrade\nshow ResultsUpgradeMenu"));
+        Assert.True(Get<UIButton>("ResultsAcceleration2").enabled && !Get<UIButton>("ResultsAcceleration1").enabled);
+        Assert.Contains("ResultsAccelerationPrice: not enough credits", Run("ResultsAcceleration BuyUpgrade\nshow ResultsUpgradeMenu"));
+        Assert.Contains("ResultsAccelerationPrice: 100 cr", Run("wait 2.1\nshow ResultsUpgradeMenu"));
+        Assert.Equal(5, Coins);
+        Assert.Equal(2, Save.GetCar().acceleration);
         Save.IncrementMoney(3000);
         for (int level = 1; level <= 5; level++) Assert.Equal(level, PurchaseManager.Instance.PurchaseUpgrade(UpgradeType.Speed));
-        Assert.Equal(3000 - 25 - 100 - 250 - 500 - 1250, Coins);
+        Assert.Equal(3005 - 25 - 100 - 250 - 500 - 1250, Coins);
         Assert.Equal(5, PurchaseManager.Instance.PurchaseUpgrade(UpgradeType.Speed));
-        Assert.Equal(875, Coins);
-        Get<UpgradeButtons>("UpgradeSpeed").SetUp(Save.GetCar());
-        Assert.Contains("SpeedPrice: MAXED", Run("show UpgradeSpeed"));
+        Assert.Equal(880, Coins);
+        Scene.Build();
+        Host.Frames(1);
+        string shown = OpenUpgrades();
+        Assert.Contains("ResultsAccelerationPrice: 100 cr", shown);
+        Assert.Contains("ResultsSpeedPrice: MAXED", shown);
     }
 
     [Fact]
