@@ -30,6 +30,7 @@ public class ControlScript : MonoBehaviour
         Instance = this;
         graphicsLevel = PlayerPrefs.GetInt("GraphicsLevel", 2);
         AudioListener.volume = PlayerPrefs.GetInt("Sound", 1);
+        metricUnits = System.Globalization.RegionInfo.CurrentRegion.IsMetric;
     }
 
     /// <summary>

@@ -112,8 +112,7 @@ public class MenuTests : SceneTest
     public void TheBusKeptAbove50QueuesItsAchievementAndDroppingUnderFailsTheRun()
     {
         PlayerPrefs.SetInt("EquippedVehicle", 3); // a save with the bus (id 3) equipped
-        Scene.Build();
-        Host.Frames(1);
+        BuildIn("en-US");
         Run("SinglePlayerUI Open\nSinglePlayerUI ShowFreeMode FreeModeButton\nSinglePlayerUI StartFreeRoamAirport\nwait 0.5\n" +
             "GameControls AccelratorDown\nwait 20\nGameControls AccelratorUp\nwait 3");
         Assert.False(AchievementTriggerManager.Instance.BusTimerActive);

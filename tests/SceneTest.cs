@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -18,6 +19,15 @@ public abstract class SceneTest : IDisposable
         PlayerPrefs.Folder = saveFolder;
         Unibiller.ResetForTest();
         Scene.Build(build);
+        Host.Frames(1);
+    }
+
+    /// <summary>Builds the scene again as on a device of that culture, whose region gives the speed units.</summary>
+    protected static void BuildIn(string culture)
+    {
+        CultureInfo.CurrentCulture = new CultureInfo(culture);
+        CultureInfo.CurrentCulture.ClearCachedData();
+        Scene.Build();
         Host.Frames(1);
     }
 

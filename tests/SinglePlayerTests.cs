@@ -45,6 +45,7 @@ public class SinglePlayerTests : SceneTest
     [Fact]
     public void ControlsDriveBoostSoundTheHornChangeTheViewPauseAndRestart()
     {
+        BuildIn("en-US");
         Play("Coin", "GameControls AccelratorDown\nGameControls RightDown\nwait 2");
         Assert.True(Vehicle.forwardSpeed > 10 && Vehicle.transform.eulerAngles.y > 10);
         Assert.Contains("GameSpeed: " + Mathf.Round(Vehicle.forwardSpeed * 2.237f) + " mph", Run("show InGameUI"));
@@ -73,15 +74,11 @@ public class SinglePlayerTests : SceneTest
     }
 
     [Fact]
-    public void SpeedIsShownInKilometresWhenMetric()
+    public void SpeedIsShownInKilometresInAMetricRegion()
     {
-        ControlScript.metricUnits = true;
-        try
-        {
-            Play("Coin", "GameControls AccelratorDown\nwait 1");
-            Assert.Contains("GameSpeed: " + Mathf.Round(Vehicle.forwardSpeed * 3.599f) + " km/h", Run("show InGameUI"));
-        }
-        finally { ControlScript.metricUnits = false; }
+        BuildIn("en-GB");
+        Play("Coin", "GameControls AccelratorDown\nwait 1");
+        Assert.Contains("GameSpeed: " + Mathf.Round(Vehicle.forwardSpeed * 3.599f) + " km/h", Run("show InGameUI"));
     }
 
     [Fact]
