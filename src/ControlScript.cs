@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Advertisements;
 
 /// <summary>
 /// Keeps the build settings, the car table and the spawned player vehicle for the whole game.
@@ -55,13 +56,27 @@ public class ControlScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Clears the finished game: the player's vehicle and the stunt flag; the menu music plays again.
+    /// Clears the finished game: the player's vehicle, the stunt flag and the bus run; the menu music
+    /// plays again. A finished game shows the advert that PhotonController.ShowingAdvert announces,
+    /// unless the ad service has none ready or this is the premium version; either way the flag is
+    /// cleared afterwards.
     /// </summary>
     public void BacktoMenu(bool finished)
     {
         if (newVehicle != null) Destroy(newVehicle);
         newVehicle = null;
         isStunt = false;
+        AchievementTriggerManager.Instance.BusTimerFailed = true;
         SoundManager.PlayMusicLoop("MenuMusic");
+        if (finished && Advertisement.IsReady() && !premiumVersion && !unlockedPremiumVersion)
+        {
+            ShowOptions options = new ShowOptions();
+            options.resultCallback += result => PhotonController.Instance.ShowingAdvert = false;
+            Advertisement.Show(null, options);
+        }
+        else
+        {
+            PhotonController.Instance.ShowingAdvert = false;
+        }
     }
 }

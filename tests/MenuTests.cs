@@ -109,7 +109,7 @@ public class MenuTests : SceneTest
     }
 
     [Fact]
-    public void TheBusKeptAbove50QueuesItsAchievementAndDroppingUnderFailsTheRun()
+    public void TheBusKeptAbove50QueuesItsAchievementAndDroppingUnderOrQuittingEndsTheRun()
     {
         PlayerPrefs.SetInt("EquippedVehicle", 3); // a save with the bus (id 3) equipped
         BuildIn("en-US");
@@ -119,6 +119,8 @@ public class MenuTests : SceneTest
         Run("GameControls AccelratorDown\nwait 30");
         Assert.DoesNotContain("bomb_on_the_bus", Dialog());
         Assert.Contains(GoogleConstSave.achievement_bomb_on_the_bus, Run("wait 3\nshow NotificationPannel"));
+        Run("GameControls ClickedQuit\nwait 0.1");
+        Assert.False(AchievementTriggerManager.Instance.BusTimerActive);
     }
 
     [Fact]

@@ -90,14 +90,14 @@ public class MultiplayerTests : SceneTest
     }
 
     [Fact]
-    public void PausingDisconnectsUnlessAnAdvertIsShowing()
+    public void PausingDisconnectsUnlessAnAdvertIsShowingAndQuittingEndsTheAdvert()
     {
         Run("PhotonConnection RefreshServer");
         PhotonController.Instance.ShowingAdvert = true;
         Engine.Broadcast("OnApplicationPause", true);
         Assert.True(PhotonNetwork.connected);
-        PhotonController.Instance.ShowingAdvert = false;
         Engine.Broadcast("OnApplicationPause", false);
+        Run(Join(ModeType.DeathmatchMode) + "\nGameControls ClickedQuit");
         Assert.True(PhotonNetwork.connected);
         Engine.Broadcast("OnApplicationPause", true);
         Assert.False(PhotonNetwork.connected);
