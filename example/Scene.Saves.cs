@@ -2,7 +2,6 @@
 // table; the screens "Stats", "Shop" and "Customise"; the car models ("Icon" + car, "MenuCar").
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 
 public static partial class Scene
