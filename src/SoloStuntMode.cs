@@ -100,16 +100,16 @@ public class SoloStuntMode : MonoBehaviour, ISinglePlayerGameMode
     {
         _timeRemaining = maxTimeInSeconds;
         score = 0;
+		if(targetScript == null && ControlScript.Instance.newVehicle != null)
+		{
+			targetScript = ControlScript.Instance.newVehicle.GetComponent<VehicleParent>();
+		}
         targetScript.score = 0;
         targetScript.startDrop = true;
         _initialised = true;
         SinglePlayerManager.Instance.mapController.SpawnStuntCoins();
 
 
-		if(targetScript == null && ControlScript.Instance.newVehicle != null)
-		{
-			targetScript = ControlScript.Instance.newVehicle.GetComponent<VehicleParent>();
-		}
         ControlScript.Instance.isStunt = true;
         MainUIControler.Instance.SetUpSoloGameMode(SoloGameMode.StuntMode,ModeName,maxTimeInSeconds,SaveGameHandler.instance.GetScore(LeaderboardId));
 
@@ -119,6 +119,8 @@ public class SoloStuntMode : MonoBehaviour, ISinglePlayerGameMode
 
     public void ModeFinish()
     {
+		// The result is the vehicle's score, not the shown one still counting up to it.
+		score = targetScript.score;
 		string finaltext = "YOU GOT " + ((int)score).ToString() + " Points.\nWANT TO TRY AGAIN?";
 		
         // This mode gives no coins; only the score is saved.
@@ -134,7 +136,7 @@ public class SoloStuntMode : MonoBehaviour, ISinglePlayerGameMode
 		if(Social.Active.localUser.authenticated)
 		{
 			Social.ReportScore(SaveGameHandler.instance.GetScore(LeaderboardId),LeaderboardId,
-            (bool data) => { finaltext += "\n\nScore updated"; MainUIControler.Instance.FinishSoloMode(SoloGameMode.StuntMode, ModeName, finaltext,true); });
+            (bool data) => { finaltext += data ? "\n\nScore updated" : "\n\nScore upload failed"; MainUIControler.Instance.FinishSoloMode(SoloGameMode.StuntMode, ModeName, finaltext,true); });
 
 		}
 		else
