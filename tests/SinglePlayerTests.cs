@@ -165,8 +165,10 @@ public class SinglePlayerTests : SceneTest
         Assert.Contains("GameScore: Score:\n" + (int)score, Run("wait 2\nshow InGameUI"));
         Vehicle.score += 50;
         Assert.Contains("GameScore: Score:\n" + ((int)score + 20), Run("wait 0.2\nshow InGameUI"));
-        Assert.Contains("ResultsText: YOU GOT " + ((int)score + 50) + " Points.", Run("wait 90\nshow Results"));
-        Assert.Equal((int)score + 50, Saved("LEADERBOARD_ID_STUNTS"));
+        Run("wait 82");
+        Vehicle.score += 1000;
+        Assert.Contains("ResultsText: YOU GOT " + ((int)score + 1050) + " Points.", Run("wait 8\nshow Results"));
+        Assert.Equal((int)score + 1050, Saved("LEADERBOARD_ID_STUNTS"));
     }
 
     [Fact]
