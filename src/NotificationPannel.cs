@@ -113,6 +113,9 @@ public class NotificationPannel : MonoBehaviour
 	}
 	public void OpenIAPFailed(Unibill.PurchaseFailedEvent itemBoughtevent)
 	{
+		Dimmer.gameObject.SetActive(true);
+		ActivateCam(true);
+		Open = true;
 		NotificationObject.OpenIAPFailed(itemBoughtevent);
 	}
 

@@ -190,10 +190,11 @@ public class ShopControler : MonoBehaviour
 			Debug.LogError("Getting Nist Time Failed, don't give hourly bonus.");
 			return;
 		}
-		string[] NistSplit = s.Split(new char[3] { '/', ':', ' ' });
-		string[] LastLogSplit = SaveGameHandler.instance.GetLastLoginDate().Split(new char[3] { '/', ':', ' ' });
+		string[] NistSplit = s.Split(new char[4] { '/', ':', ' ', '.' });
+		string[] LastLogSplit = SaveGameHandler.instance.GetLastLoginDate().Split(new char[4] { '/', ':', ' ', '.' });
 
-		if(LastLogSplit[3] != NistSplit[3] && !(Int32.Parse(LastLogSplit[4]) >= Int32.Parse(NistSplit[4]) && (Int32.Parse(LastLogSplit[3]) + 1) % 24 == Int32.Parse(NistSplit[3])))
+		// Paid once more than 60 whole minutes have passed since the last collection, dates included.
+		if(DateTime.Parse(s).Ticks / TimeSpan.TicksPerMinute - DateTime.Parse(SaveGameHandler.instance.GetLastLoginDate()).Ticks / TimeSpan.TicksPerMinute > 60)
 		{
 			SaveGameHandler.instance.SetLastLoginDate(s.ToString());
 			CurrencyManager.Instance.hourBonus(10);

@@ -35,6 +35,7 @@ public class SavesTests : SceneTest
         Assert.StartsWith("Full Boost|Purchased|", shown[6]);
         Assert.EndsWith("|Coins4", shown[7]);
         Assert.Contains("PURCHASE FAILED", Run("1Coins1 BuyMicro\nshow NotificationPannel"));
+        Assert.True(Get<NotificationPannel>("NotificationPannel").Open && Scene.Find("Dimmer").activeSelf && Scene.Find("NoteCam").activeSelf);
         Assert.Equal(0, Coins);
         Assert.Equal(0, Unibiller.GetPurchaseCount("com.fog.500credits"));
         Assert.Contains("AddResult: +15 bonus credits!", Run("Shop ShowVideoAd\nshow Shop"));
@@ -57,6 +58,9 @@ public class SavesTests : SceneTest
         Save.SetLastLoginDate(new DateTime(hourAgo.Year, hourAgo.Month, hourAgo.Day, hourAgo.Hour, 59, 0).ToString());
         Run("Shop collectHourBonus");
         Assert.Equal(10, Coins);
+        Save.SetLastLoginDate(now.AddDays(-1).ToString());
+        Run("Shop collectHourBonus");
+        Assert.Equal(20, Coins);
     }
 
     /// <summary>Opens the multiplayer results twice, as the upgrade panel shows every second time.</summary>
