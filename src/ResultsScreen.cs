@@ -316,12 +316,13 @@ public class ResultsScreen : MonoBehaviour
 			index1 = 0;
 			index2 = 1;
 
-			// With a single locked car, a random owned car fills the second slot at index 1.
-			notOwned.Add(Owned[Random.Range(0, Owned.size)]);
+			// With a single locked car, a random owned car, if there is one, fills the second slot
+			// at index 1.
+			if (Owned.size > 0) notOwned.Add(Owned[Random.Range(0, Owned.size)]);
 		}
 		else if (size == 0)
 		{
-			// With no locked cars, two owned cars are copied into notOwned and offered from
+			// With no locked cars, up to two owned cars are copied into notOwned and offered from
 			// indices 0 and 1.
 			size = Owned.size;
 
@@ -332,15 +333,16 @@ public class ResultsScreen : MonoBehaviour
 			{
 				index2 = 0;
 			}
-			notOwned.Add(Owned[index1]);
-			notOwned.Add(Owned[index2]);
+			if (size > 1) notOwned.Add(Owned[index1]);
+			if (size > 0) notOwned.Add(Owned[index2]);
 
 			index1 = 0;
 			index2 = 1;
 		}
 
-		MultiPlayer.Option1.SetUp(SaveGameHandler.instance.GetCar(notOwned[index1].GetSaveName), notOwned[index1], MainUIControler.Instance.getIcon(notOwned[index1].GetVehicleType), false);
-		MultiPlayer.Option2.SetUp(SaveGameHandler.instance.GetCar(notOwned[index2].GetSaveName), notOwned[index2], MainUIControler.Instance.getIcon(notOwned[index2].GetVehicleType), false);
+		// A slot with no car to offer is left empty.
+		if (index1 < notOwned.size) MultiPlayer.Option1.SetUp(SaveGameHandler.instance.GetCar(notOwned[index1].GetSaveName), notOwned[index1], MainUIControler.Instance.getIcon(notOwned[index1].GetVehicleType), false);
+		if (index2 < notOwned.size) MultiPlayer.Option2.SetUp(SaveGameHandler.instance.GetCar(notOwned[index2].GetSaveName), notOwned[index2], MainUIControler.Instance.getIcon(notOwned[index2].GetVehicleType), false);
 	}
 
 	public void UpdateTimer(float resultsTimer)
