@@ -179,12 +179,12 @@ public class OptionsMenu : MonoBehaviour {
 		if (particles)
 		{
 			PlayerPrefs.SetInt("Particles", 0);
-			MainUIControler.Instance.SendAnaliticsHit("Options", "Particles", "Enabled", -1);
+			MainUIControler.Instance.SendAnaliticsHit("Options", "Particles", "Disabled", -1);
 		}
 		else
 		{
 			PlayerPrefs.SetInt("Particles", 1);
-			MainUIControler.Instance.SendAnaliticsHit("Options", "Particles", "Disabled", -1);
+			MainUIControler.Instance.SendAnaliticsHit("Options", "Particles", "Enabled", -1);
 		}
 		UpdateParticlesButton(!particles);
 		PlayerPrefs.Save();

@@ -119,7 +119,7 @@ public class PinballMode : MonoBehaviour, ISinglePlayerGameMode
         if (Social.Active.localUser.authenticated)
         {
             Social.ReportScore(SaveGameHandler.instance.GetScore(LeaderboardId), LeaderboardId
-                , (bool success) => { finaltext = "YOU GOT " + bumperScore.ToString() + " POINTS.\nWANT TO TRY AGAIN?\n\nScore updated"; MainUIControler.Instance.FinishSoloMode(SoloGameMode.PinballMode, ModeName, finaltext,true); });
+                , (bool success) => { finaltext = "YOU GOT " + bumperScore.ToString() + " POINTS.\nWANT TO TRY AGAIN?" + (success ? "\n\nScore updated" : "\n\nScore upload failed"); MainUIControler.Instance.FinishSoloMode(SoloGameMode.PinballMode, ModeName, finaltext,true); });
         }
         else
         {

@@ -105,7 +105,7 @@ public class ShootingRangeMode : MonoBehaviour, ISinglePlayerGameMode
         if (Social.Active.localUser.authenticated)
         {
             Social.ReportScore(SaveGameHandler.instance.GetScore(LeaderboardId), LeaderboardId,
-                (bool success) => { finaltext += "\n\nScore updated"; MainUIControler.Instance.FinishSoloMode(SoloGameMode.ShootingRange, ModeName, finaltext, true); });
+                (bool success) => { finaltext += success ? "\n\nScore updated" : "\n\nScore upload failed"; MainUIControler.Instance.FinishSoloMode(SoloGameMode.ShootingRange, ModeName, finaltext, true); });
         }
         else
         {

@@ -131,7 +131,7 @@ public class SoloCoinMode : MonoBehaviour, ISinglePlayerGameMode
         if (Social.Active.localUser.authenticated)
         {
             Social.ReportScore(SaveGameHandler.instance.GetScore(LeaderboardId), LeaderboardId,
-                (bool success) => { finaltext += "\n\nScore updated"; MainUIControler.Instance.FinishSoloMode(SoloGameMode.CoinMode, ModeName, finaltext, true); });
+                (bool success) => { finaltext += success ? "\n\nScore updated" : "\n\nScore upload failed"; MainUIControler.Instance.FinishSoloMode(SoloGameMode.CoinMode, ModeName, finaltext, true); });
         }
         else
         {

@@ -143,7 +143,7 @@ public class SoloFlagMode : MonoBehaviour, ISinglePlayerGameMode
         {
             // Reports the saved best; the result screen waits for the callback.
             Social.ReportScore(SaveGameHandler.instance.GetScore(LeaderboardId), LeaderboardId,
-                (bool success) => { finaltext = finaltext + "\n\nScore updated"; MainUIControler.Instance.FinishSoloMode(SoloGameMode.FlagMode, ModeName, finaltext,true); });
+                (bool success) => { finaltext = finaltext + (success ? "\n\nScore updated" : "\n\nScore upload failed"); MainUIControler.Instance.FinishSoloMode(SoloGameMode.FlagMode, ModeName, finaltext,true); });
         }
         else
         {
