@@ -1,4 +1,4 @@
-// The menu hub's part of the scene (issue 4): "UI" (MainUIControler, analytics), "Landing" with "PlayerLevel",
+// The menu hub's part of the scene: "UI" (MainUIControler, analytics), "Landing" with "PlayerLevel",
 // "NotificationPannel" with its dialog "Notification", "Options", "InGameUI", "SoundManager",
 // "AchievementTriggerManager", "NotificationHandler", and "Device" (the outside world's side, see below).
 using System;

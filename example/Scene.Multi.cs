@@ -1,4 +1,4 @@
-// The multiplayer part of the scene (issue 6): "PhotonConnection", "PhotonController", "CustomPropertiesHelper",
+// The multiplayer part of the scene: "PhotonConnection", "PhotonController", "CustomPropertiesHelper",
 // "RandomMatchmaker" (map list; one child per mode: "StarMode", "InfectionMode", "DeathmatchMode", "RaceBattleMode"),
 // "Lobby" (the server list: "LobbyView" scrolling "LobbyGrid", entries "Server00"... from the "ServerButton" prefab),
 // the weapons' prefabs "Projectile" and "Mine", and "OtherPlayers" (the outside world's side, see below).

@@ -1,4 +1,4 @@
-// Issue 3's part of the scene: the save, coin and purchase managers on "ControlScript" with the car
+// The save and shop part of the scene: the save, coin and purchase managers on "ControlScript" with the car
 // table; the screens "Stats", "Shop" and "Customise"; the car models ("Icon" + car, "MenuCar").
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// The single-player part of the scene (issue 5): "SinglePlayerManager" with the seven modes, "SinglePlayerUI",
+// The single-player part of the scene: "SinglePlayerManager" with the seven modes, "SinglePlayerUI",
 // "GameControls", "Results", "PinballModeGUI" (popups "BumperScore1".."5"), "TargetArrow", CameraScript on
 // "Main Camera", the prefabs (one car per Vehicles member, e.g. "Racer", spawned as "Racer(Clone)"; "Flag",
 // "Coin", "Shell") and "Map". The one map stands in for every map's scene: "SpawnPoint", "FlagPos1".."4",
