@@ -248,12 +248,12 @@ public class ResultsScreen : MonoBehaviour
 	private PatternData getrand(CarData data, CarInfo info, ref bool Owned)
 	{
 		BetterList<global::Owned> notOwned = new BetterList<global::Owned>();
-		foreach (global::Owned thing in info.paintBought)
+		foreach (global::Owned paint in info.paintBought)
 		{
 			// Silver, Gold and Police paints are never offered as a purchase here.
-			if (!thing.bought && thing.name != "Silver" && thing.name != "Gold" && thing.name != "Police")
+			if (!paint.bought && paint.name != "Silver" && paint.name != "Gold" && paint.name != "Police")
 			{
-				notOwned.Add(thing);
+				notOwned.Add(paint);
 			}
 		}
 		// When every offerable paint is owned, a random pattern is shown and flagged as owned.

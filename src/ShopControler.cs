@@ -196,16 +196,16 @@ public class ShopControler : MonoBehaviour
 		// Paid once more than 60 whole minutes have passed since the last collection, dates included.
 		if(DateTime.Parse(s).Ticks / TimeSpan.TicksPerMinute - DateTime.Parse(SaveGameHandler.instance.GetLastLoginDate()).Ticks / TimeSpan.TicksPerMinute > 60)
 		{
-			SaveGameHandler.instance.SetLastLoginDate(s.ToString());
+			SaveGameHandler.instance.SetLastLoginDate(s);
 			CurrencyManager.Instance.hourBonus(10);
             DB.Log(DB.Dave, "Hour Bonus Collected");
 		}
 		else
 		{
-            string s2 = string.Empty;
-            if (LastLogSplit[3] == NistSplit[3]) s2 = "Same hour on save and system.";
-            else if (Int32.Parse(LastLogSplit[4]) >= Int32.Parse(NistSplit[4])) s2 = "Saved minute [" + LastLogSplit[4] + "] >= System Minute [" + NistSplit[4] + "]";
-            DB.Log(DB.Dave, "Hour Bonus Not Available: " + s2);
+            string reason = string.Empty;
+            if (LastLogSplit[3] == NistSplit[3]) reason = "Same hour on save and system.";
+            else if (Int32.Parse(LastLogSplit[4]) >= Int32.Parse(NistSplit[4])) reason = "Saved minute [" + LastLogSplit[4] + "] >= System Minute [" + NistSplit[4] + "]";
+            DB.Log(DB.Dave, "Hour Bonus Not Available: " + reason);
 		}
 	}
 

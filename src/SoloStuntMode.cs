@@ -136,7 +136,7 @@ public class SoloStuntMode : MonoBehaviour, ISinglePlayerGameMode
 		if(Social.Active.localUser.authenticated)
 		{
 			Social.ReportScore(SaveGameHandler.instance.GetScore(LeaderboardId),LeaderboardId,
-            (bool data) => { finaltext += data ? "\n\nScore updated" : "\n\nScore upload failed"; MainUIControler.Instance.FinishSoloMode(SoloGameMode.StuntMode, ModeName, finaltext,true); });
+            (bool success) => { finaltext += success ? "\n\nScore updated" : "\n\nScore upload failed"; MainUIControler.Instance.FinishSoloMode(SoloGameMode.StuntMode, ModeName, finaltext,true); });
 
 		}
 		else

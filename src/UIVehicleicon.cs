@@ -27,8 +27,8 @@ public class UIVehicleicon : MonoBehaviour
 	public virtual void setCar()
 	{
 		CarInfo thisCar = SaveGameHandler.instance.GetCar(thisVehicle);
-		Car carinfo = ControlScript.Instance.carData.GetCarFromName(thisCar.name);
-		Custom = carinfo.isCustomizable;
+		Car carDetails = ControlScript.Instance.carData.GetCarFromName(thisCar.name);
+		Custom = carDetails.isCustomizable;
 		if (!Custom)
 			return;
 
@@ -49,12 +49,12 @@ public class UIVehicleicon : MonoBehaviour
 							if(Mat == null)
 							{
 								Mat = new Material(Shader.Find(" Diffuse"));
-								Mat.color = carinfo.GetDefaultColour.colour;
+								Mat.color = carDetails.GetDefaultColour.colour;
 							}
 					}
 					else
 					{
-						Mat.color = carinfo.GetDefaultColour.colour;
+						Mat.color = carDetails.GetDefaultColour.colour;
 					}
 			}
 				ChangeSkin(Mat);

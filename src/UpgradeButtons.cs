@@ -72,21 +72,21 @@ public class UpgradeButtons : MonoBehaviour {
 
     public void BuyUpgrade()
     {
-        var died = PurchaseManager.Instance.PurchaseUpgrade(Type);
+        var newLevel = PurchaseManager.Instance.PurchaseUpgrade(Type);
        
         
         // An unchanged level from PurchaseUpgrade is taken as a failed purchase: the warning shows
         // for 2 s, then the buttons are redrawn.
-        if (died == currentlevel)
+        if (newLevel == currentlevel)
         {
-            currentlevel = died;
+            currentlevel = newLevel;
             Price.text = "not enough credits";
             Price.color = Color.red;
             Invoke("setButtons", 2);
         }
         else
         {
-            currentlevel = died;
+            currentlevel = newLevel;
             setButtons();
         }
        
