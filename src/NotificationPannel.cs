@@ -203,8 +203,7 @@ public class NotificationPannel : MonoBehaviour
 	{
 		// GetInt returns 0 when the key is missing, so the prompt appears only after something
 		// stored 1.
-		int i = PlayerPrefs.GetInt("RateUsReminder");
-		if (i == 1)
+		if (PlayerPrefs.GetInt("RateUsReminder") == 1)
 		{
 			if (!NotificationObject.gameObject.activeSelf)
 			{

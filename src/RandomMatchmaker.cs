@@ -70,7 +70,7 @@ public class RandomMatchmaker : MonoBehaviour
     /// </summary>
     void OnJoinedRoom()
     {
-        ModeType mode = (ModeType)(byte)(int)PhotonNetwork.room.customProperties["mode"];
+        ModeType mode = (ModeType)(int)PhotonNetwork.room.customProperties["mode"];
         foreach (BaseMode m in modes)
         {
             if (m.ThisMode == mode)

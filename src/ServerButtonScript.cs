@@ -32,7 +32,7 @@ public class ServerButtonScript : MonoBehaviour {
         Type = ServerButon.Room;
         // The room's "mode" property must be present and hold a boxed int; a missing key or
         // another type throws here.
-        var thisMode = (ModeType) ((byte)(int)thisRoom.customProperties["mode"]);
+        var thisMode = (ModeType)(int)thisRoom.customProperties["mode"];
         GameMode.text = CustomPatternUI.SplitAtCaptial(thisMode.ToString());
         Drag.scrollView = view;
     }
